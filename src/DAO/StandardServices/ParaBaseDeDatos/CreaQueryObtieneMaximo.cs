@@ -1,0 +1,14 @@
+using System.Linq;
+using DAO.GenericDao;
+using DAO.Models;
+
+namespace DAO.StandardServices.ParaBaseDeDatos
+{
+    public class CreaQueryObtieneMaximo
+    {
+        public CreaQueryObtieneMaximo() { }
+        public string setQuery(string campo, string tabla) {
+            return "select Max(" + campo + ") as Maximo from " + tabla;
+        }
+    }
+}

@@ -1,0 +1,66 @@
+using System.Collections.Generic;
+using System.Text;
+
+namespace DAO.StandardServices.ParaBaseDeDatos
+{
+    /// <summary>
+    /// Collects column = value conditions and joins them with AND, without the where keyword.
+    /// </summary>
+    public class SintaxisWhere
+    {
+        private List<string> l;
+        public SintaxisWhere()
+        {
+            l = new List<string>();
+        }
+        public void variableValor(string nombreVariable, string value)
+        {
+            // Single quotes are doubled and null becomes ''.
+            l.Add(nombreVariable + "= '" + (value ?? "").Replace("'", "''") + "'");
+        }
+        public void variableValor(string nombreVariable, System.DateTime value)
+        {
+            // The date is formatted with the current culture's default text, not a fixed format.
+            l.Add(nombreVariable + "= '" + value + "'");
+        }
+        public void variableValor(string nombreVariable, int value)
+        {
+            l.Add(nombreVariable + " = " + value);
+        }
+        public void variableValor(string nombreVariable, decimal value)
+        {
+            l.Add(nombreVariable + " = " + value);
+        }
+        public void variableValor(string nombreVariable, double value)
+        {
+            l.Add(nombreVariable + " = " + value);
+        }
+        public void variableValor(string nombreVariable, float value)
+        {
+            l.Add(nombreVariable + " = " + value);
+        }
+        public void variableValor(string nombreVariable, bool value)
+        {
+            // The boolean is written unquoted as True or False.
+            l.Add(nombreVariable + " = " + value);
+        }
+        public void variableValor(string nombreVariable, char value)
+        {
+            l.Add(nombreVariable + "= '" + value.ToString().Replace("'", "''") + "'");
+        }
+        /// <summary>
+        /// Returns an empty string when no condition has been added.
+        /// </summary>
+        public string sintaxisWhere()
+        {
+            StringBuilder stb = new StringBuilder();
+            int n = l.Count;
+            for(int i = 0; i< n; i++)
+            {
+                if (i < n-1) stb.Append(l[i] + " AND ");
+                if (i == n-1) stb.Append(l[i]);
+            }
+            return stb.ToString();
+        }
+    }
+}

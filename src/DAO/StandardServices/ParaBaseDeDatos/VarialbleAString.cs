@@ -1,0 +1,72 @@
+using System;
+
+namespace DAO.StandardServices.ParaBaseDeDatos
+{
+   public class VarialbleAString
+    {
+        /// <summary>
+        /// conwvierte strings a formato SQL
+        /// </summary>
+        /// <param name="value"></param>
+        /// <returns></returns>
+        public string valor(string value)
+        {
+            return "'" + (value == null ? value : value.Replace("'", "''")) + "'";
+        }
+        /// <summary>
+        /// conwvierte DateTime a formato SQL
+        /// </summary>
+        /// <param name="value"></param>
+        /// <returns></returns>
+        public string valor(DateTime value)
+        {
+            return "'" + value + "'";
+        }
+        /// <summary>
+        /// conwvierte enteros a formato SQL
+        /// </summary>
+        /// <param name="value"></param>
+        /// <returns></returns>
+        public string valor(int value)
+        {
+            return value.ToString();
+        }
+        /// <summary>
+        /// conwvierte decimales a formato SQL
+        /// </summary>
+        /// <param name="value"></param>
+        /// <returns></returns>
+        public string valor(decimal value)
+        {
+            return value.ToString();
+        }
+        /// <summary>
+        /// conwvierte flotantes a formato SQL
+        /// </summary>
+        /// <param name="value"></param>
+        /// <returns></returns>
+        public string valor(float value)
+        {
+            return value.ToString();
+        }
+        /// <summary>
+        /// conwvierte bolleano a formato SQL
+        /// </summary>
+        /// <param name="value"></param>
+        /// <returns></returns>
+        public string valor(bool value)
+        {
+            return value.ToString();
+        }
+        /// <summary>
+        /// conwvierte caracter a formato SQL
+        /// </summary>
+        /// <param name="value"></param>
+        /// <returns></returns>
+        public string valor(char value)
+        {
+            return "'" + (value == '\'' ? "''" : value.ToString()) + "'";
+        }
+
+    }
+}
