@@ -1,4 +1,3 @@
-using Entidad.Vacantes;
 using System.Data;
 using System.Data.SqlClient;
 

@@ -2,7 +2,6 @@ using Entidad;
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using System.Windows.Forms;
 
 namespace Dao
 {

@@ -1,4 +1,3 @@
-using Entidad.Casa;
 using System.Data;
 using System.Data.SqlClient;
 

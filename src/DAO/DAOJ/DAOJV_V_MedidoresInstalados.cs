@@ -5,7 +5,6 @@ using MODELS.ModelosJ;
 using DAO.DAOJ;
 
 using System.Data;
-using DAO.DAOC;
 
 
 namespace DAO.DAOJ

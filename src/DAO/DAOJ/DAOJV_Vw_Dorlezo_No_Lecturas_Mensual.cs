@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using MODELS.ModelosJ;
-using DAO.StandardServices.AbstractDao;
 using DAO.StandardServices.ParaBaseDeDatos;
 
 namespace DAO.DAOJ

@@ -1,5 +1,4 @@
 using DAO.StandardServices.ParaBaseDeDatos;
-using MODELS.Modelos;
 using MODELS.ModelosJ;
 using System.Collections.Generic;
 using System.Data;

@@ -8,13 +8,13 @@ namespace DAO.StandardServices.ParaBaseDeDatos
         {
             return "insert into " + baseDeDatos + " values(";
         }
-        public string setInt(int valor, bool ultimaLinea, bool esIdentidad = false)
+        public string setInt(int valor, bool ultimaLinea = false, bool esIdentidad = false)
         {
             if (esIdentidad == true) return "";
             else if (ultimaLinea == true) return valor + "";
             else return valor + ", ";
         }
-        public string setInt(int? valor, bool ultimaLinea, bool esIdentidad = false)
+        public string setInt(int? valor, bool ultimaLinea = false, bool esIdentidad = false)
         {
             if (esIdentidad == true)
                 return "";
@@ -31,19 +31,19 @@ namespace DAO.StandardServices.ParaBaseDeDatos
                 else return "null, ";
             }
         }
-        public string setDateYMD(DateTime valor, bool ultimaLinea, bool esIdentidad = false)
+        public string setDateYMD(DateTime valor, bool ultimaLinea = false, bool esIdentidad = false)
         {
             if (esIdentidad) return "";
             else if (ultimaLinea) return "'" + valor.ToString("yyyy-MM-dd") + "'";
             else return "'" + valor.ToString("yyyy-MM-dd") + "', ";
         }
-        public string setDateDMY(DateTime valor, bool ultimaLinea, bool esIdentidad = false)
+        public string setDateDMY(DateTime valor, bool ultimaLinea = false, bool esIdentidad = false)
         {
             if (esIdentidad) return "";
             else if (ultimaLinea) return "'" + valor.ToString("dd-MM-yyyy") + "'";
             else return "'" + valor.ToString("dd-MM-yyyy")+ "', ";
         }
-        public string setDateYMD(DateTime? valor, bool ultimaLinea, bool esIdentidad = false)
+        public string setDateYMD(DateTime? valor, bool ultimaLinea = false, bool esIdentidad = false)
         {
             if (esIdentidad)
                 return "";
@@ -61,7 +61,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
                 else return "null, ";
             }
         }
-        public string setDateDMY(DateTime? valor, bool ultimaLinea, bool esIdentidad = false)
+        public string setDateDMY(DateTime? valor, bool ultimaLinea = false, bool esIdentidad = false)
         {
             if (esIdentidad)
                 return "";
@@ -79,13 +79,13 @@ namespace DAO.StandardServices.ParaBaseDeDatos
                 else return "null, ";
             }
         }
-        public string setDateYMDHMS(DateTime valor, bool ultimaLinea, bool esIdentidad = false)
+        public string setDateYMDHMS(DateTime valor, bool ultimaLinea = false, bool esIdentidad = false)
         {
             if (esIdentidad) return "";
             else if (ultimaLinea) return "'" + valor.ToString("yyyy-MM-dd HH:mm:ss") + "'";
             else return "'" + valor.ToString("yyyy-MM-dd HH:mm:ss")   + "', ";
         }
-        public string setDateYMDHMS(DateTime? valor, bool ultimaLinea, bool esIdentidad = false)
+        public string setDateYMDHMS(DateTime? valor, bool ultimaLinea = false, bool esIdentidad = false)
         {
             if (esIdentidad)
                 return "";
@@ -103,13 +103,13 @@ namespace DAO.StandardServices.ParaBaseDeDatos
                 else return "null, ";
             }
         }
-        public string setBool(bool valor, bool ultimaLinea, bool esIdentidad = false)
+        public string setBool(bool valor, bool ultimaLinea = false, bool esIdentidad = false)
         {
             if (esIdentidad == true) return "";
             else if (ultimaLinea == true) return "'" + valor + "'";
             else return "'" + valor + "', ";
         }
-        public string setBool(bool? valor, bool ultimaLinea, bool esIdentidad = false)
+        public string setBool(bool? valor, bool ultimaLinea = false, bool esIdentidad = false)
         {
             if (esIdentidad == true)
                 return "";
@@ -126,7 +126,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
                 else return "null, ";
             }
         }
-        public string setString(string valor, bool ultimaLinea, bool esIdentidad = false)
+        public string setString(string valor, bool ultimaLinea = false, bool esIdentidad = false)
         {
             if (esIdentidad == true) return "";
             if (valor != null && valor != "")
@@ -140,13 +140,13 @@ namespace DAO.StandardServices.ParaBaseDeDatos
                 else return "null, ";
             }
         }
-        public string setFloat(float valor, bool ultimaLinea, bool esIdentidad = false)
+        public string setFloat(float valor, bool ultimaLinea = false, bool esIdentidad = false)
         {
             if (esIdentidad == true) return "";
             else if (ultimaLinea == true) return valor + "";
             else return valor + ", ";
         }
-        public string setFloat(float? valor, bool ultimaLinea, bool esIdentidad = false)
+        public string setFloat(float? valor, bool ultimaLinea = false, bool esIdentidad = false)
         {
             if (esIdentidad == true)
                 return "";
@@ -164,13 +164,13 @@ namespace DAO.StandardServices.ParaBaseDeDatos
             }
         }
       
-        public string setDecimal(decimal valor, bool ultimaLinea, bool esIdentidad = false)
+        public string setDecimal(decimal valor, bool ultimaLinea = false, bool esIdentidad = false)
         {
             if (esIdentidad == true) return "";
             else if (ultimaLinea == true) return valor + "";
             else return valor + ", ";
         }
-        public string setDecimal(decimal? valor, bool ultimaLinea, bool esIdentidad = false)
+        public string setDecimal(decimal? valor, bool ultimaLinea = false, bool esIdentidad = false)
         {
             if (esIdentidad == true)
                 return "";
@@ -187,13 +187,13 @@ namespace DAO.StandardServices.ParaBaseDeDatos
                 else return "null, ";
             }
         }
-        public string setChar(char valor, bool ultimaLinea, bool esIdentidad = false)
+        public string setChar(char valor, bool ultimaLinea = false, bool esIdentidad = false)
         {
             if (esIdentidad == true) return "";
             else if (ultimaLinea == true) return "'" + EscapaChar(valor) + "'";
             else return "'" + EscapaChar(valor) + "', ";
         }
-        public string setChar(char? valor, bool ultimaLinea, bool esIdentidad = false)
+        public string setChar(char? valor, bool ultimaLinea = false, bool esIdentidad = false)
         {
             if (esIdentidad == true) return "";
             else if (valor != null)

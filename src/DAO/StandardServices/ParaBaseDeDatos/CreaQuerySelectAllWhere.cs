@@ -1,6 +1,4 @@
 using System;
-using DAO.GenericDao;
-using DAO.Models;
 
 namespace DAO.StandardServices.ParaBaseDeDatos
 {

@@ -1,5 +1,3 @@
-using DAO.GenericDao;
-using DAO.Models;
 
 namespace DAO.StandardServices.ParaBaseDeDatos
 {

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using DAO.GenericDao;
-using DAO.Models;
 
 namespace DAO.StandardServices.ParaBaseDeDatos
 {

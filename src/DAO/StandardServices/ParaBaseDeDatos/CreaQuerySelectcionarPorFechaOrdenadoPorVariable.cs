@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using DAO.GenericDao;
-using DAO.Models;
 
 namespace DAO.StandardServices.ParaBaseDeDatos
 {

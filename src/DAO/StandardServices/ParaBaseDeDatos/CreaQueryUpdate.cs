@@ -1,6 +1,4 @@
 using System;
-using DAO.GenericDao;
-using DAO.Models;
 
 namespace DAO.StandardServices.ParaBaseDeDatos
 {
@@ -13,7 +11,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
         public string setStart(string tabla, bool esIdentidad = false) {
             return "update " + tabla + " SET ";
         }
-        public string setInt(string nombreDeVariable, int valor, bool ultimaLinea, bool esIdentidad = false) {
+        public string setInt(string nombreDeVariable, int valor, bool ultimaLinea = false, bool esIdentidad = false) {
             if (!esIdentidad)
             {
                 if (ultimaLinea)
@@ -23,7 +21,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
             }
             return "";
         }
-        public string setInt(string nombreDeVariable, int? valor, bool ultimaLinea, bool esIdentidad = false)
+        public string setInt(string nombreDeVariable, int? valor, bool ultimaLinea = false, bool esIdentidad = false)
         {
             if (!esIdentidad)
             {
@@ -44,7 +42,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
             }
             return "";
         }
-        public string setDateYMD(string nombreDeVariable, DateTime valor, bool ultimaLinea, bool esIdentidad = false)
+        public string setDateYMD(string nombreDeVariable, DateTime valor, bool ultimaLinea = false, bool esIdentidad = false)
         {
             if (!esIdentidad)
             {
@@ -55,7 +53,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
             }
             return "";
         }
-        public string setDateYMD(string nombreDeVariable, DateTime? valor, bool ultimaLinea, bool esIdentidad = false)
+        public string setDateYMD(string nombreDeVariable, DateTime? valor, bool ultimaLinea = false, bool esIdentidad = false)
         {
             if (!esIdentidad)
             {
@@ -76,7 +74,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
             }
             return "";
         }
-        public string setDateYMDHMS(string nombreDeVariable, DateTime valor, bool ultimaLinea, bool esIdentidad = false)
+        public string setDateYMDHMS(string nombreDeVariable, DateTime valor, bool ultimaLinea = false, bool esIdentidad = false)
         {
             if (!esIdentidad)
             {
@@ -87,7 +85,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
             }
             return "";
         }
-        public string setDateYMDHMS(string nombreDeVariable, DateTime? valor, bool ultimaLinea, bool esIdentidad = false)
+        public string setDateYMDHMS(string nombreDeVariable, DateTime? valor, bool ultimaLinea = false, bool esIdentidad = false)
         {
             if (!esIdentidad)
             {
@@ -108,7 +106,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
             }
             return "";
         }
-        public string setBool(string nombreDeVariable, bool valor, bool ultimaLinea, bool esIdentidad = false)
+        public string setBool(string nombreDeVariable, bool valor, bool ultimaLinea = false, bool esIdentidad = false)
         {
             if (!esIdentidad)
             {
@@ -119,7 +117,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
             }
             return "";
         }
-        public string setBool(string nombreDeVariable, bool? valor, bool ultimaLinea, bool esIdentidad = false)
+        public string setBool(string nombreDeVariable, bool? valor, bool ultimaLinea = false, bool esIdentidad = false)
         {
             if (!esIdentidad)
             {
@@ -140,7 +138,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
             }
             return "";
         }
-        public string setString(string nombreDeVariable, string valor, bool ultimaLinea, bool esIdentidad = false)
+        public string setString(string nombreDeVariable, string valor, bool ultimaLinea = false, bool esIdentidad = false)
         {
             if (!esIdentidad)
             {
@@ -161,7 +159,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
             }
             return "";
         }
-        public string setFloat(string nombreDeVariable, float valor, bool ultimaLinea, bool esIdentidad = false)
+        public string setFloat(string nombreDeVariable, float valor, bool ultimaLinea = false, bool esIdentidad = false)
         {
             if (!esIdentidad)
             {
@@ -172,7 +170,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
             }
             return "";
         }
-        public string setFloat(string nombreDeVariable, float? valor, bool ultimaLinea, bool esIdentidad = false)
+        public string setFloat(string nombreDeVariable, float? valor, bool ultimaLinea = false, bool esIdentidad = false)
         {
             if (!esIdentidad)
             {
@@ -193,7 +191,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
             }
             return "";
         }
-        public string setDecimal(string nombreDeVariable, decimal valor, bool ultimaLinea, bool esIdentidad = false)
+        public string setDecimal(string nombreDeVariable, decimal valor, bool ultimaLinea = false, bool esIdentidad = false)
         {
             if (!esIdentidad)
             {
@@ -204,7 +202,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
             }
             return "";
         }
-        public string setDecimal(string nombreDeVariable, decimal? valor, bool ultimaLinea, bool esIdentidad = false)
+        public string setDecimal(string nombreDeVariable, decimal? valor, bool ultimaLinea = false, bool esIdentidad = false)
         {
             if (!esIdentidad)
             {
@@ -225,7 +223,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
             }
             return "";
         }
-        public string setChar(string nombreDeVariable, char valor, bool ultimaLinea, bool esIdentidad = false)
+        public string setChar(string nombreDeVariable, char valor, bool ultimaLinea = false, bool esIdentidad = false)
         {
             if (!esIdentidad)
             {
@@ -236,7 +234,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
             }
             return "";
         }
-        public string setChar(string nombreDeVariable, char? valor, bool ultimaLinea, bool esIdentidad = false)
+        public string setChar(string nombreDeVariable, char? valor, bool ultimaLinea = false, bool esIdentidad = false)
         {
             if (!esIdentidad)
             {

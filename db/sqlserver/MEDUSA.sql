@@ -1,0 +1,22 @@
+-- MEDUSA: the water-use catalog that src/DAO/DAOJ reads through DataAccessManager.GetConnection1.
+-- T-SQL batches separated by GO lines; tables, views and procedures in their plainest working form.
+
+-- == Catalogs (issue 4) ==
+
+GO
+
+-- == Titles, annexes, uses, supervisors, loggers (issue 5) ==
+
+GO
+
+-- == Meters, measuring units, installations, readings, maintenance (issue 6) ==
+
+GO
+
+-- == Views (issue 7) ==
+
+GO
+
+-- == Alarms, logs, searches, stored-procedure reports (issue 8) ==
+
+GO
