@@ -2,6 +2,7 @@ using ZenmeNix.DataBase;
 using ZenmeNix.DataBase.DTO;
 using ZenmeNix.DTO;
 using DTO.SIGEE;
+using BaseDados.Conexao;
 using System.Data.SqlClient;
 using System.Data.Sql;
 
