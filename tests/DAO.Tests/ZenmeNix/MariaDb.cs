@@ -1,0 +1,38 @@
+using MySql.Data.MySqlClient;
+using ZenmeNix.DataBase.DTO;
+
+namespace DAO.Tests.ZenmeNix
+{
+    /// <summary>
+    /// The tests' own SQL on the database that DAO_MYSQL_CONNECTION names (./run-tests.sh sets it),
+    /// and the arguments the DAOs take.
+    /// </summary>
+    internal static class MariaDb
+    {
+        /// <summary>
+        /// Runs the SQL and returns the first column of its first row (e.g. SELECT LAST_INSERT_ID()).
+        /// </summary>
+        public static int Executar(string sql)
+        {
+            using (var conexao = new MySqlConnection(Environment.GetEnvironmentVariable("DAO_MYSQL_CONNECTION")))
+            {
+                conexao.Open();
+                object valor = new MySqlCommand(sql, conexao).ExecuteScalar();
+                return valor == null || valor == DBNull.Value ? 0 : Convert.ToInt32(valor);
+            }
+        }
+
+        public static List<ParamDTO> Params(params object[] nomesEValores)
+        {
+            var lista = new List<ParamDTO>();
+            for (int i = 0; i < nomesEValores.Length; i += 2)
+                lista.Add(new ParamDTO { NomeParametro = (string)nomesEValores[i], ValorParametro = nomesEValores[i + 1] });
+            return lista;
+        }
+
+        public static ConfiguracaoDTO Conf()
+        {
+            return new ConfiguracaoDTO();
+        }
+    }
+}
