@@ -1,0 +1,28 @@
+using System;
+
+namespace MODELS.ModelosJ
+{
+    public class MJV_Vw_Dorlezo_No_Lecturas_Mensual
+    {
+        public int? Id_logs { get; set; }
+        public string Serie_medidor { get; set; }
+        public string Descripcion { get; set; }
+        public DateTime? Fecha_diag { get; set; }
+        public string Diagnostico { get; set; }
+        public int? Dias_t_diag { get; set; }
+        public DateTime? Fecha_solucion { get; set; }
+        public string Solucion { get; set; }
+        public string Dias_t_sol { get; set; }
+        public int? Id_estatus { get; set; }
+        public int? Total_eventos { get; set; }
+        public bool? Atendida { get; set; }
+        public DateTime? Fecha_ult_evento { get; set; }
+        public int? Id_evento { get; set; }
+        public DateTime? Fecha_ap { get; set; }
+        public string Tipo { get; set; }
+        public int? Id_falla { get; set; }
+        public int? Dias_t_t { get; set; }
+        public char? Estatus { get; set; }
+        public int? Idprestadora { get; set; }
+    }
+}
