@@ -395,7 +395,7 @@ namespace DAO.DAOJ {
             DAO.StandardServices.ParaBaseDeDatos.CreaQueryInsert creaQueryInsert = new DAO.StandardServices.ParaBaseDeDatos.CreaQueryInsert();
             StringBuilder query = new StringBuilder();
             query.Append(creaQueryInsert.SetStart("[dbo].[Cat_OrgCuenca]"));
-            query.Append(creaQueryInsert.setInt(mj_cat_orgcuenca.Idoc, inLast: true));
+            query.Append(creaQueryInsert.setInt(mj_cat_orgcuenca.Idoc, esIdentidad: true));
             query.Append(creaQueryInsert.setInt(mj_cat_orgcuenca.Id_oc));
             query.Append(creaQueryInsert.setDateYMD(mj_cat_orgcuenca.Fechainicio));
             query.Append(creaQueryInsert.setDateYMD(mj_cat_orgcuenca.Fechafin));
@@ -406,7 +406,7 @@ namespace DAO.DAOJ {
             query.Append(creaQueryInsert.setDateYMD(mj_cat_orgcuenca.Fechacambio));
             query.Append(creaQueryInsert.setInt(mj_cat_orgcuenca.Idcambio));
             query.Append(creaQueryInsert.setFloat(mj_cat_orgcuenca.Lat));
-            query.Append(creaQueryInsert.setFloat(mj_cat_orgcuenca.Longi, last: true));
+            query.Append(creaQueryInsert.setFloat(mj_cat_orgcuenca.Longi, ultimaLinea: true));
             query.Append(creaQueryInsert.setEnd());
             return query.ToString();
         }
@@ -417,7 +417,7 @@ namespace DAO.DAOJ {
 
 
             query.Append(creaQueryUpdate.setStart("[dbo].[Cat_OrgCuenca] "));
-            query.Append(creaQueryUpdate.setInt("IdOc", mj_cat_orgcuenca.Idoc, inLast: true));
+            query.Append(creaQueryUpdate.setInt("IdOc", mj_cat_orgcuenca.Idoc, esIdentidad: true));
             query.Append(creaQueryUpdate.setInt("Id_Oc", mj_cat_orgcuenca.Id_oc));
             query.Append(creaQueryUpdate.setDateYMD("FechaInicio", mj_cat_orgcuenca.Fechainicio));
             query.Append(creaQueryUpdate.setDateYMD("FechaFin", mj_cat_orgcuenca.Fechafin));
@@ -426,7 +426,7 @@ namespace DAO.DAOJ {
             query.Append(creaQueryUpdate.setString("Clave", mj_cat_orgcuenca.Clave));
             query.Append(creaQueryUpdate.setString("UsuarioCambio", mj_cat_orgcuenca.Usuariocambio));
             query.Append(creaQueryUpdate.setDateYMD("FechaCambio", mj_cat_orgcuenca.Fechacambio));
-            query.Append(creaQueryUpdate.setInt("IDCambio", mj_cat_orgcuenca.Idcambio, last: true));
+            query.Append(creaQueryUpdate.setInt("IDCambio", mj_cat_orgcuenca.Idcambio, ultimaLinea: true));
             query.Append(creaQueryUpdate.setWhere("IdOc", mj_cat_orgcuenca.Idoc));
 
             return query.ToString();

@@ -183,9 +183,9 @@ namespace DAO.DAOJ {
             DAO.StandardServices.ParaBaseDeDatos.CreaQueryInsert creaQueryInsert = new DAO.StandardServices.ParaBaseDeDatos.CreaQueryInsert();
             StringBuilder query = new StringBuilder();
             query.Append(creaQueryInsert.SetStart("[dbo].[Cat_Perfiles]"));
-            query.Append(creaQueryInsert.setInt(mj_cat_perfiles.Idperfil, inLast: true));
+            query.Append(creaQueryInsert.setInt(mj_cat_perfiles.Idperfil, esIdentidad: true));
             query.Append(creaQueryInsert.setInt(mj_cat_perfiles.Idperfilv2));
-            query.Append(creaQueryInsert.setString(mj_cat_perfiles.Descripcion, last: true));
+            query.Append(creaQueryInsert.setString(mj_cat_perfiles.Descripcion, ultimaLinea: true));
             query.Append(creaQueryInsert.setEnd());
             return query.ToString();
         }
@@ -196,9 +196,9 @@ namespace DAO.DAOJ {
 
 
             query.Append(creaQueryUpdate.setStart("[dbo].[Cat_Perfiles] "));
-            query.Append(creaQueryUpdate.setInt("idPerfil", mj_cat_perfiles.Idperfil, inLast: true));
+            query.Append(creaQueryUpdate.setInt("idPerfil", mj_cat_perfiles.Idperfil, esIdentidad: true));
             query.Append(creaQueryUpdate.setInt("idPerfilV2", mj_cat_perfiles.Idperfilv2));
-            query.Append(creaQueryUpdate.setString("Descripcion", mj_cat_perfiles.Descripcion, last: true));
+            query.Append(creaQueryUpdate.setString("Descripcion", mj_cat_perfiles.Descripcion, ultimaLinea: true));
             query.Append(creaQueryUpdate.setWhere("idPerfil", mj_cat_perfiles.Idperfil));
 
             return query.ToString();
