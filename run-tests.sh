@@ -14,7 +14,7 @@ wait_port() { for _ in $(seq 1 300); do (echo >"/dev/tcp/127.0.0.1/$1") 2>/dev/n
 # Installs mariadb-server from Debian's packages where it is missing, then starts a server of this run's own
 # (a new data directory, a free port; stopped and removed on exit), loads db/mariadb/*.sql into a fresh
 # database zenmenix and points DAO_MYSQL_CONNECTION at it.
-if [ ! -x /usr/sbin/mariadbd ] || ! command -v mariadb-install-db mariadb >/dev/null; then
+if [ ! -x /usr/sbin/mariadbd ] || ! command -v mariadb-install-db >/dev/null || ! command -v mariadb >/dev/null; then
     apt-get update </dev/null
     DEBIAN_FRONTEND=noninteractive apt-get install -y mariadb-server </dev/null
 fi
