@@ -98,8 +98,6 @@ CREATE TABLE cliente (
     DDDTel1Cli VARCHAR(3),
     Tel1Cli VARCHAR(20),
     TpPessoaCli VARCHAR(1),
-    -- ClienteDAO.RetornarTodosClientes reads the person type under this name; the others write and read TpPessoaCli.
-    TipoCli VARCHAR(1) AS (TpPessoaCli) VIRTUAL,
     CGCCPFCli VARCHAR(20),
     IECli VARCHAR(20),
     LogrEnd VARCHAR(100),

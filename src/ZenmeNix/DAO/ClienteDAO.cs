@@ -34,7 +34,7 @@ namespace ZenmeNix.DAO
                 sqlCommand.Append("DDDTel1Cli, ");
                 sqlCommand.Append("Tel1Cli, ");
                 sqlCommand.Append("CGCCPFCli, ");
-                sqlCommand.Append("TipoCli, ");
+                sqlCommand.Append("TpPessoaCli AS TipoCli, ");
                 sqlCommand.Append("LogrEnd, ");
                 sqlCommand.Append("NumEnd, ");
                 sqlCommand.Append("ComplEnd, ");
