@@ -13,6 +13,16 @@ wait_port() { for _ in $(seq 1 300); do (echo >"/dev/tcp/127.0.0.1/$1") 2>/dev/n
 # --- MariaDB (the ZenmeNix, Sigee and Torrinia DAOs) ---
 
 # --- SQL Server stand-in (the DAOJ and BaseDatos DAOs) ---
+mkdir -p .standin
+dotnet build stubs/SqlServerStandIn/SqlServerStandIn.csproj -o .standin/sqlserver -nologo -v q
+SQLSERVER_PORT="$(free_port)"
+SQLSERVER_STANDIN_SCHEMA="$ROOT/db/sqlserver" dotnet .standin/sqlserver/SqlServerStandIn.dll "$SQLSERVER_PORT" >.standin/sqlserver.log 2>&1 &
+PIDS+=("$!")
+wait_port "$SQLSERVER_PORT"
+SQLSERVER="Data Source=127.0.0.1,$SQLSERVER_PORT;User Id=sa;Password=x;"
+export DAO_MEDUSA_CONNECTION="${SQLSERVER}Initial Catalog=MEDUSA;"
+export DAO_REPDA_CONNECTION="${SQLSERVER}Initial Catalog=DWH_DALNOLIOENLINEA;"
+export DAO_BASEDATOS_CONNECTION="${SQLSERVER}Initial Catalog="
 
 # --- image-list SOAP stand-in (DaoVehiculosPaisano.F_ListadoImagenes) ---
 

@@ -3,6 +3,19 @@
 
 -- == Catalogs (issue 4) ==
 
+CREATE TABLE [dbo].[Cat_Estados] (
+    IdEdo INT IDENTITY(1,1) PRIMARY KEY,
+    Clv_Edo NVARCHAR(10) NULL,
+    FechaInicio DATETIME NOT NULL,
+    FechaFin DATETIME NULL,
+    Estado NVARCHAR(100) NULL,
+    UsuarioCambio NVARCHAR(50) NULL,
+    FechaCambio DATETIME NULL,
+    IDCambio INT NULL,
+    Lat REAL NULL,
+    Longi REAL NULL
+)
+
 GO
 
 -- == Titles, annexes, uses, supervisors, loggers (issue 5) ==

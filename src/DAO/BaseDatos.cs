@@ -9,7 +9,7 @@ namespace Dao
     public class BaseDatos
     {
         public SqlCommand cmd;
-        string sCadenaConnection = "SERVER=localhost;User ID=sa;PWD=<password>;Initial Catalog=";
+        string sCadenaConnection = Environment.GetEnvironmentVariable("DAO_BASEDATOS_CONNECTION") ?? "SERVER=localhost;User ID=sa;PWD=<password>;Initial Catalog=";
 
         private SqlConnection _SqlConnection;
         private SqlParameter _SqlParameter;

@@ -9,8 +9,8 @@ namespace DAO
     /// </summary>
     public class DataAccessManager
     {
-        public string RutaBaseREPDA = "Data Source=172.29.155.18\\SQL_CELDWH;Initial Catalog=DWH_DALNOLIOENLINEA;Integrated Security=False;User Id=sa;Password=<PASSWORD>;";
-        public string RutaBase = "Data Source=203.0.113.45\\SQLEXPRESS;Initial Catalog=MEDUSA;Integrated Security=False;User Id=sa;Password=<PASSWORD>;";
+        public string RutaBaseREPDA = Environment.GetEnvironmentVariable("DAO_REPDA_CONNECTION") ?? "Data Source=172.29.155.18\\SQL_CELDWH;Initial Catalog=DWH_DALNOLIOENLINEA;Integrated Security=False;User Id=sa;Password=<PASSWORD>;";
+        public string RutaBase = Environment.GetEnvironmentVariable("DAO_MEDUSA_CONNECTION") ?? "Data Source=203.0.113.45\\SQLEXPRESS;Initial Catalog=MEDUSA;Integrated Security=False;User Id=sa;Password=<PASSWORD>;";
         /// <summary>
         /// Opens a connection to whatever connection string is passed. Open failures propagate to
         /// the caller.
