@@ -18,14 +18,14 @@ static class TSql
         R(@"\[?(\w+)\]?\.\[?dbo\]?\.", (m, c) => c.Use(m.Groups[1].Value)),                // [aspnetdb].[dbo].[X]: another catalog, attached
         R(@"(\[dbo\]|\bdbo)\s*\.", ""),                                                      // [dbo].[X], dbo.X
         R(@"\bN'", "'"),                                                                     // N'...'
-        R(@"'(\d{4}-\d{2}-\d{2}(?:[ T]\d{2}:\d{2}(?::\d{2}(?:\.\d{1,7})?)?)?|\d{1,2}/\d{1,2}/\d{4}(?: \d{1,2}:\d{2}:\d{2})?)'",
+        R(@"'(\d{4}-\d{2}-\d{2}(?:[ T]\d{2}:\d{2}(?::\d{2}(?:\.\d{1,7})?)?)?|\d{1,2}/\d{1,2}/\d{4}(?: \d{1,2}:\d{2}:\d{2}(?: [AP]M)?)?)'",
             (m, c) => "'" + Canon(m.Groups[1].Value) + "'"),                                 // date literals -> one text form
         R(@"'(true|false)'", (m, c) => m.Groups[1].Value.ToLowerInvariant() == "true" ? "1" : "0"), // 'True' into a BIT
         R(@"\bISNULL\s*\(", "IFNULL("),
         R(@"\b(DATEADD|DATEDIFF|DATEPART)\s*\(\s*(\w+)\s*,", "$1('$2',"),                     // the date part as text
         R(@"\bCAST\s*\((?<e>(?:[^()]|\((?<d>)|\)(?<-d>))*?)(?(d)(?!))\s+AS\s+(?<t>\w+)(?:\s*\([^()]*\))?\s*\)", (m, c) => Cast(m.Groups["e"].Value, m.Groups["t"].Value)),
         R(@"\bSCOPE_IDENTITY\s*\(\s*\)|@@IDENTITY", "last_insert_rowid()"),
-        R(@"\bSELECT(\s+DISTINCT)?\s+TOP\s*\(?\s*(\d+)\s*\)?(?<rest>(?:[^()']|'[^']*'|\((?<d>)|\)(?<-d>))*)(?(d)(?!))", "SELECT$1${rest} LIMIT $2"),
+        R(@"\bSELECT(\s+DISTINCT)?\s+TOP\s*\(?\s*(\d+)\s*\)?(?<rest>(?:[^()']|'[^']*'|\((?<d>)|\)(?<-d>))*)(?(d)(?!))", "SELECT$1 ${rest} LIMIT $2"),
         R(@"'\s*\+", "' ||"),                                                       // 'a' + x: string concatenation
         R(@"\+\s*'", "|| '"),
         R(@"^\s*insert\s+into\s+([\w\[\]""]+)\s+values\s*\(", (m, c) => "insert into " + m.Groups[1].Value + c.InsertColumns(m.Groups[1].Value) + " values("),
@@ -115,7 +115,7 @@ static class TSql
 
     // DATETIME values are kept as text in one form, so that they compare and sort as SQL Server's do.
     public const string Format = "yyyy-MM-dd HH:mm:ss.fff";
-    static readonly Regex DateLike = new(@"^(\d{4}-\d{2}-\d{2}(?:[ T]\d{2}:\d{2}(?::\d{2}(?:\.\d{1,7})?)?)?|\d{1,2}/\d{1,2}/\d{4}(?: \d{1,2}:\d{2}:\d{2})?)$");
+    static readonly Regex DateLike = new(@"^(\d{4}-\d{2}-\d{2}(?:[ T]\d{2}:\d{2}(?::\d{2}(?:\.\d{1,7})?)?)?|\d{1,2}/\d{1,2}/\d{4}(?: \d{1,2}:\d{2}:\d{2}(?: [AP]M)?)?)$");
 
     public static string Canon(DateTime d) => d.ToString(Format, CultureInfo.InvariantCulture);
     public static string Canon(string s) => DateLike.IsMatch(s) && Date(s) is DateTime d ? Canon(d) : s;
