@@ -59,7 +59,15 @@ class Catalog
             string file = Path.Combine(SchemaDir, name + ".sql");
             if (!File.Exists(file)) return null;
             c = new Catalog(name);
-            c.Load(File.ReadAllText(file), file);
+            try
+            {
+                c.Load(File.ReadAllText(file), file);
+            }
+            catch
+            {
+                c.conn.Dispose();                                   // frees the in-memory database: the next login starts anew
+                throw;
+            }
             All[name] = c;
             return c;
         }

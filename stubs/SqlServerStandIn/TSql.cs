@@ -34,7 +34,7 @@ static class TSql
     // Only for the CREATE TABLE statements of db/sqlserver/<Catalog>.sql, before Rules.
     public static readonly List<(Regex, Func<Match, Catalog, string>)> SchemaRules = new()
     {
-        R(@"\s(?:int|bigint|smallint)\s+(?:NOT\s+NULL\s+)?IDENTITY\s*(?:\(\s*\d+\s*,\s*\d+\s*\))?(?:\s+NOT\s+NULL)?(?:\s+PRIMARY\s+KEY)?", " INTEGER PRIMARY KEY AUTOINCREMENT"),
+        R(@"\s\[?(?:int|bigint|smallint)\]?\s+(?:NOT\s+NULL\s+)?IDENTITY\s*(?:\(\s*\d+\s*,\s*\d+\s*\))?(?:\s+NOT\s+NULL)?(?:\s+PRIMARY\s+KEY)?", " INTEGER PRIMARY KEY AUTOINCREMENT"),
         R(@"(?<=AUTOINCREMENT[\s\S]*)\bPRIMARY\s+KEY", "UNIQUE"),                             // one key only: the identity
         R(@"\b(NON)?CLUSTERED\b", ""),
         R(@"\(\s*MAX\s*\)", ""),
