@@ -45,6 +45,16 @@ for f in db/mariadb/*.sql; do mariadb --no-defaults --socket="$MARIADB_DIR/mysql
 export DAO_MYSQL_CONNECTION="Server=127.0.0.1;Port=$MARIADB_PORT;Database=zenmenix;Uid=dao;Pwd=dao;SslMode=None;AllowPublicKeyRetrieval=true"
 
 # --- SQL Server stand-in (the DAOJ and BaseDatos DAOs) ---
+mkdir -p .standin
+dotnet build stubs/SqlServerStandIn/SqlServerStandIn.csproj -o .standin/sqlserver -nologo -v q
+SQLSERVER_PORT="$(free_port)"
+SQLSERVER_STANDIN_SCHEMA="$ROOT/db/sqlserver" dotnet .standin/sqlserver/SqlServerStandIn.dll "$SQLSERVER_PORT" >.standin/sqlserver.log 2>&1 &
+PIDS+=("$!")
+wait_port "$SQLSERVER_PORT"
+SQLSERVER="Data Source=127.0.0.1,$SQLSERVER_PORT;User Id=sa;Password=x;"
+export DAO_MEDUSA_CONNECTION="${SQLSERVER}Initial Catalog=MEDUSA;"
+export DAO_REPDA_CONNECTION="${SQLSERVER}Initial Catalog=DWH_DALNOLIOENLINEA;"
+export DAO_BASEDATOS_CONNECTION="${SQLSERVER}Initial Catalog="
 
 # --- image-list SOAP stand-in (DaoVehiculosPaisano.F_ListadoImagenes) ---
 
