@@ -38,16 +38,16 @@ namespace ZenmeNix.DataBase
         /// <summary>
         /// Every caller that passes a number (1, 2 ...) sends SQL text.
         /// </summary>
-        public void BuildCommand(int tipoComando, List<ParamDTO> listParams, string sql)
+        public void BuildCommand(int tipoComando, IEnumerable<ParamDTO> listParams, string sql)
         {
             BuildCommand(CommandType.Text, listParams, sql);
         }
 
         /// <summary>
-        /// Builds the command on this connection; each ParamDTO becomes a parameter of its name and
-        /// value. The list may be null.
+        /// Builds the command on this connection; each ParamDTO (or the Sigee and Torrinia ones, which
+        /// derive from it) becomes a parameter of its name and value. The list may be null.
         /// </summary>
-        public void BuildCommand(CommandType tipoComando, List<ParamDTO> listParams, string sql)
+        public void BuildCommand(CommandType tipoComando, IEnumerable<ParamDTO> listParams, string sql)
         {
             command = new MySqlCommand(sql, connection);
             command.CommandType = tipoComando;

@@ -1,7 +1,7 @@
 namespace ZenmeNix.DataBase
 {
     /// <summary>
-    /// The enums that the DAOs pass to DbActions.
+    /// The enums that the DAOs pass to DbActions (the Torrinia ones through Torrinia.DataBase.Enumeradores).
     /// </summary>
     public class Enumeradores
     {
@@ -9,6 +9,20 @@ namespace ZenmeNix.DataBase
         {
             ExecuteNonQuery = 1,
             ExecuteScalar = 2
+        }
+
+        public enum CommandType
+        {
+            Text = 1
+        }
+
+        /// <summary>
+        /// As TypeOfExecution: the affected rows or the scalar.
+        /// </summary>
+        public enum TipoRetorno
+        {
+            RowsAfected = 1,
+            Escalar = 2
         }
     }
 }

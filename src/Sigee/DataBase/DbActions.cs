@@ -1,0 +1,23 @@
+namespace Sigee.DataBase
+{
+    /// <summary>
+    /// The DbActions of the ZenmeNix DAOs under the name the Sigee callers use, with the two
+    /// overloads they call in their own enums.
+    /// </summary>
+    public class DbActions : ZenmeNix.DataBase.DbActions
+    {
+        public DbActions(int tipoConexao, int tipoBanco) : base(tipoConexao, tipoBanco)
+        {
+        }
+
+        public void BuildCommand(CommandType tipoComando, System.Collections.Generic.IEnumerable<ZenmeNix.DataBase.DTO.ParamDTO> listParams, string sql)
+        {
+            BuildCommand((int)tipoComando, listParams, sql);
+        }
+
+        public int ExecuteCommand(DataBaseCommandType tipoExecucao)
+        {
+            return ExecuteCommand((int)tipoExecucao);
+        }
+    }
+}
