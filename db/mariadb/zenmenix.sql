@@ -1,11 +1,26 @@
 -- MariaDB schema of the ZenmeNix DAOs (src/ZenmeNix/DAO) and the SIGEE DAOs (src/SIGEE/DAO, src/DAO/SIGEE):
--- the tables with the columns their SQL names. Keys that the DAOs leave out of an INSERT are AUTO_INCREMENT.
+-- the tables with the columns their SQL names, and those that the Sigee and Torrinia DAOs (src/Torrinia/DAO,
+-- src/DAO/AnexoTarefaDAO.cs, src/DAO/DocumentoDAO.cs) add; their own tables are in torrinia.sql. Keys that the DAOs leave out of an INSERT are AUTO_INCREMENT.
 
 CREATE TABLE usuario (
     CodUsu INT AUTO_INCREMENT PRIMARY KEY,
     LoginUsu VARCHAR(60),
     SenhaUsu VARCHAR(60),
-    CodPerfil INT
+    CodPerfil INT,
+    DtHrInclusaoUsu DATETIME,
+    FlagAtivoUsu INT,
+    CodEmpr INT,
+    LatitudeEnd VARCHAR(20),
+    LongitudeEnd VARCHAR(20),
+    LogradouroPadraoInicio VARCHAR(255),
+    LatidudeLogIni VARCHAR(20),
+    LogitudeLogIni VARCHAR(20),
+    LogradouroPadraoFim VARCHAR(255),
+    LatidudeLogFim VARCHAR(20),
+    LogitudeLogFim VARCHAR(20),
+    -- No insert sets the battery; a user has reported none (0) until the app does.
+    PorcentagemBateria DOUBLE NOT NULL DEFAULT 0,
+    DtHrUtimaAtualizacao DATETIME
 );
 
 CREATE TABLE funcionario (
@@ -14,7 +29,13 @@ CREATE TABLE funcionario (
     CodUsu INT,
     CodEmpr INT,
     FlagApp INT NOT NULL DEFAULT 0,
-    NumeroEmei VARCHAR(30)
+    NumeroEmei VARCHAR(30),
+    Tel1Func VARCHAR(20),
+    CpfFunc VARCHAR(14),
+    CodCargo INT,
+    CodGestorFunc INT,
+    FlagAtivoFunc INT,
+    DtHrCadFunc DATETIME
 );
 
 CREATE TABLE acessosistema (
@@ -87,7 +108,7 @@ CREATE TABLE tes (
     DescrFinTes VARCHAR(60)
 );
 
--- The client of both ZenmeNix (NumCli ... NumApp) and SIGEE (LatitudeEnd, LongitudeEnd, CodFunc).
+-- The client of both ZenmeNix (NumCli ... NumApp) and SIGEE (LatitudeEnd, LongitudeEnd, CodFunc, Email).
 CREATE TABLE cliente (
     CodCli INT AUTO_INCREMENT PRIMARY KEY,
     NumCli INT,
@@ -116,7 +137,8 @@ CREATE TABLE cliente (
     DtHrAtualizaCli DATETIME,
     LatitudeEnd VARCHAR(20),
     LongitudeEnd VARCHAR(20),
-    CodFunc INT
+    CodFunc INT,
+    Email VARCHAR(100)
 );
 
 CREATE TABLE pedidovenda (
@@ -208,7 +230,7 @@ CREATE TABLE anexostarefas (
 );
 
 CREATE TABLE reembolso (
-    CodReembolso INT PRIMARY KEY,
+    CodReembolso INT AUTO_INCREMENT PRIMARY KEY,
     CodTarefa INT,
     CodCliente INT,
     Kilometragem DOUBLE,
@@ -219,7 +241,7 @@ CREATE TABLE reembolso (
 );
 
 CREATE TABLE tipodespesa (
-    CodTipoDespesa INT PRIMARY KEY,
+    CodTipoDespesa INT AUTO_INCREMENT PRIMARY KEY,
     NomeDespesa VARCHAR(60),
     FlagAtivoTipoDespesa INT,
     DtHrCadTipoDespesa DATETIME,
@@ -236,11 +258,14 @@ CREATE TABLE reembolsodespesa (
     ValorDespesa DECIMAL(15,2),
     CodFunc INT,
     QtdKm DOUBLE,
-    FlagAutorizado INT NOT NULL DEFAULT 0
+    FlagAutorizado INT NOT NULL DEFAULT 0,
+    CodReembolso INT,
+    Pago INT,
+    LogAcoes TEXT
 );
 
 CREATE TABLE tipocliente (
-    CodTipoCliente INT PRIMARY KEY,
+    CodTipoCliente INT AUTO_INCREMENT PRIMARY KEY,
     NomeTipoCliente VARCHAR(60),
     FlagAtivoTipoCliente INT,
     DtHrCadTipoCliente DATETIME,
