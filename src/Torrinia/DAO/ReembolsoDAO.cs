@@ -113,7 +113,7 @@ namespace Torrinia.DAO
                         listReembolso.Add(new ReembolsoDTO()
                         {
                             CodReembolso = Convert.ToInt32(drReembolso["CodReembolso"].ToString()),
-                            CodCliente = Convert.ToInt16(drReembolso["CodCliente"].ToString()),
+                            CodCliente = Convert.ToInt32(drReembolso["CodCliente"].ToString()),
                             DtHrCadReembolso = Convert.ToDateTime(drReembolso["DtHrCadReembolso"].ToString()),
                             CodTarefa = Convert.ToInt32(drReembolso["CodTarefa"].ToString()),
                             Kilometragem = Convert.ToDouble(drReembolso["Kilometragem"].ToString()),
