@@ -62,7 +62,7 @@ namespace Torrinia.DAO
                 }
                 if (param.NomeParametro.Equals("@SenhaUsu"))
                 {
-                    sql.Append("AND SenhaUsu = @SenhaUsu");
+                    sql.Append("AND SenhaUsu = @SenhaUsu ");
                 }
             }
             try
