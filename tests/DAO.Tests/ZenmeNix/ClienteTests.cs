@@ -27,7 +27,7 @@ namespace DAO.Tests.ZenmeNix
             int vendedor = Executar("INSERT INTO funcionario(NomeFunc, CodUsu, CodEmpr) VALUES('Vendedor 804', 0, 804); SELECT LAST_INSERT_ID()");
             var dao = new ClienteDAO();
             Assert.True(dao.InserirCliente(Cliente(41, "Beta", vendedor, "804-1"), Conf()));
-            Assert.True(dao.InserirCliente(Cliente(42, "Alfa", 9, "804-2"), Conf()));
+            Assert.True(dao.InserirCliente(Cliente(42, "Alfa", -804, "804-2"), Conf()));
 
             List<ClienteDTO> todos = dao.RetornarTodosClientes(Params("@CodEmpr", 804, "@FlagAtivoCli", 1), Conf());
             Assert.Equal(new[] { "Alfa", "Beta" }, todos.Select(c => c.NReduzCli));

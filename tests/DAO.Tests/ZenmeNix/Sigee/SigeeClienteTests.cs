@@ -72,7 +72,7 @@ namespace DAO.Tests.ZenmeNix.Sigee
         public void AnexoTarefaDAO_InsereAnexos()
         {
             Executar("DELETE FROM anexostarefas WHERE CodTarefa = 822");
-            var dao = new AnexoTarefaDAO();
+            var dao = new global::SIGEE.DAO.AnexoTarefaDAO();
             Assert.True(dao.Inserir(Params("@CodTarefa", 822, "@NomeDocumento", "foto.jpg", "@UrlDoc", "/a/foto.jpg", "@DocBin", new byte[] { 1, 2, 3 }, "@CodReembolso", 5), Conf()));
             Assert.True(dao.Inserir(Params("@CodTarefa", 822, "@NomeDocumento", "nota.pdf", "@UrlDoc", "/a/nota.pdf", "@DocBin", null, "@CodReembolso", null), Conf()));
 
