@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using ZenmeNix.DataBase.DTO;
+
 namespace Sigee.DataBase
 {
     /// <summary>
@@ -10,7 +13,7 @@ namespace Sigee.DataBase
         {
         }
 
-        public void BuildCommand(CommandType tipoComando, System.Collections.Generic.IEnumerable<ZenmeNix.DataBase.DTO.ParamDTO> listParams, string sql)
+        public void BuildCommand(CommandType tipoComando, IEnumerable<ParamDTO> listParams, string sql)
         {
             BuildCommand((int)tipoComando, listParams, sql);
         }
