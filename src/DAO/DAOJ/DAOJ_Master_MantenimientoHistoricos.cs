@@ -404,7 +404,7 @@ namespace DAO.DAOJ
             queryActualizar.Append(creaQueryUpdate.setDateYMD("FechaRegistro", mj_master_mantenimiento.Fecharegistro, false, false));
             queryActualizar.Append(creaQueryUpdate.setString("UsuarioCambio", mj_master_mantenimiento.Usuariocambio, false, false));
             queryActualizar.Append(creaQueryUpdate.setDateYMD("FechaCambio", mj_master_mantenimiento.Fechacambio, false, false));
-            queryActualizar.Append(creaQueryUpdate.setInt("ID_Estatus", mj_master_mantenimiento.Id_estatus, false, false));
+            queryActualizar.Append(creaQueryUpdate.setInt("ID_Estatus", mj_master_mantenimiento.Id_estatus, true, false));
             creaQueryUpdate.Where("IdUM", mj_master_mantenimiento.Idum);
             creaQueryUpdate.AND("FechaMantenimiento", mj_master_mantenimiento.Fechamantenimiento);
             queryActualizar.Append(creaQueryUpdate.setWhere());

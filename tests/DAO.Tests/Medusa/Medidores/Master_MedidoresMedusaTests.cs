@@ -37,8 +37,8 @@ namespace DAO.Tests.Medusa.Medidores
             dao.agregar(M(B + 3, E, "MM6703"));
             dao.agregar(M(B + 4, 3, "MM6704"));
             dao.agregar(M(B + 5, E, "MM6701"));
-            Bd.Sql("insert into Master_UnidadMedicion (Id_UM, ID_Medidor, Id_Logs, FechaRegistro, FechaInicio, IdPrestadora) values (1, @p0, 1, '2061-01-01', '2061-01-01', 1), (1, @p1, 1, '2061-01-01', '2061-01-01', 1)", B + 3, B + 5);
-            Bd.Sql("insert into VW_DATOSGENERALES_ACTIVOSconPrestadora (IdUM, ID_Medidor, Serie_Medidor, IdPrestadora, ID_Oc, IdDl) values (1, @p1, 'MM6701', @p2, @p0, @p0), (2, @p3, 'MM6703', @p2, @p0, 1)", E, B + 1, P, B + 3);
+            Bd.Sql("insert into Master_UnidadMedicion (Id_UM, ID_Medidor, Id_Logs, FechaRegistro, FechaInicio, IdPrestadora) values (@p0, @p0, @p0, '2061-01-01', '2061-01-01', @p0), (@p1, @p1, @p1, '2061-01-01', '2061-01-01', @p1)", B + 3, B + 5);
+            Bd.Sql("insert into VW_DATOSGENERALES_ACTIVOSconPrestadora (IdUM, ID_Medidor, Serie_Medidor, IdPrestadora, ID_Oc, IdDl) values (@p1, @p1, 'MM6701', @p2, @p0, @p0), (@p3, @p3, 'MM6703', @p2, @p0, 1)", E, B + 1, P, B + 3);
             Bd.Sql("insert into VW_Master_Medidores (ID_Medidor, Serie_Medidor, FechaInstalacion, Marca, Modelo, Estatus, IdPrestadora, ID_Estatus) values (@p1, 'MM6702', '2061-07-01', 'Marca', 'Modelo', 'Baja', @p2, @p0)", E, B + 2, P);
             Bd.Sql("update Master_MedidoresMedusa set Marca = 'Marca', RazonSocial = 'Prestadora' where ID_Medidor = @p0", B + 2);
             try

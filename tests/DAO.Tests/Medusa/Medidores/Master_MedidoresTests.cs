@@ -36,8 +36,8 @@ namespace DAO.Tests.Medusa.Medidores
             dao.agregar(M(B + 3, E, "M6503", null));
             dao.agregar(M(B + 4, 3, "M6504", null));
             dao.agregar(M(B + 5, E, "M6501", null));
-            Bd.Sql("insert into Master_UnidadMedicion (Id_UM, ID_Medidor, Id_Logs, FechaRegistro, FechaInicio, IdPrestadora) values (1, @p0, 1, '2061-01-01', '2061-01-01', 1), (1, @p1, 1, '2061-01-01', '2061-01-01', 1)", B + 3, B + 5);
-            Bd.Sql("insert into VW_DATOSGENERALES_ACTIVOSconPrestadora (IdUM, ID_Medidor, Serie_Medidor, IdPrestadora, ID_Oc, IdDl) values (1, @p1, 'M6501', @p2, @p0, @p0), (2, @p3, 'M6503', null, @p0, 1)", E, B + 1, P, B + 3);
+            Bd.Sql("insert into Master_UnidadMedicion (Id_UM, ID_Medidor, Id_Logs, FechaRegistro, FechaInicio, IdPrestadora) values (@p0, @p0, @p0, '2061-01-01', '2061-01-01', @p0), (@p1, @p1, @p1, '2061-01-01', '2061-01-01', @p1)", B + 3, B + 5);
+            Bd.Sql("insert into VW_DATOSGENERALES_ACTIVOSconPrestadora (IdUM, ID_Medidor, Serie_Medidor, IdPrestadora, ID_Oc, IdDl) values (@p1, @p1, 'M6501', @p2, @p0, @p0), (@p3, @p3, 'M6503', null, @p0, 1)", E, B + 1, P, B + 3);
             try
             {
                 Assert.Equal(new[] { B + 1, B + 3, B + 4, B + 5 }, Ids(dao.lista(), x => x.Id_medidor));

@@ -53,19 +53,19 @@ namespace DAO.Tests.Medusa.Medidores
                 Assert.True(dao.ObtenerMaximoUnidaddeMedicion() > idum2);
                 Assert.True(dao.ObtenerMaximoID_UM() >= B + 3);
 
-                uno.Id_logs = 42;
+                uno.Id_logs = B + 42;
                 uno.Idcambio = 7;
                 uno.Fechacambio = new DateTime(2061, 3, 3);
                 dao.actualizar(uno);
                 uno = dao.obtenerPorIdUM(idum1);
-                Assert.Equal(42, uno.Id_logs);
+                Assert.Equal(B + 42, uno.Id_logs);
                 Assert.Equal(7, uno.Idcambio);
                 dao.actualizarSustitucion(new MJ_Master_UnidadMedicion { Idum = idum1, Fechafin = new DateTime(2061, 4, 4) });
                 Assert.Equal(new DateTime(2061, 4, 4), dao.obtenerPorIdUM(idum1).Fechafin);
-                dao.actualizarIdPrestadora(new MJ_Master_UnidadMedicion { Idum = idum1, IdPrestadora = P + 1, Id_logs = 43 });
+                dao.actualizarIdPrestadora(new MJ_Master_UnidadMedicion { Idum = idum1, IdPrestadora = P + 1, Id_logs = B + 43 });
                 Assert.Equal(P + 1, dao.lista().Single(x => x.Idum == idum1).IdPrestadora);
-                dao.actualizarIdLogs(new MJ_Master_UnidadMedicion { Idum = idum1, Id_logs = 44 });
-                Assert.Equal(44, dao.obtenerPorIdUM(idum1).Id_logs);
+                dao.actualizarIdLogs(new MJ_Master_UnidadMedicion { Idum = idum1, Id_logs = B + 44 });
+                Assert.Equal(B + 44, dao.obtenerPorIdUM(idum1).Id_logs);
 
                 dao.eliminarPorIdUM(idum1);
                 Assert.Null(dao.obtenerPorIdUM(idum1));
@@ -83,7 +83,7 @@ namespace DAO.Tests.Medusa.Medidores
             LimpiaVista();
             for (int i = 11; i <= 13; i++)
             {
-                Bd.Sql("insert into VW_MASTER_UNIDAD_MEDICION_PRESTADORA (IdUM, Id_UM, ID_Medidor, Medidor, Id_Logs, FechaInicio, IdPrestadora) values (@p0, 1, @p0, @p1, 1, '2061-01-02', @p2)", B + i, "S" + i, P);
+                Bd.Sql("insert into VW_MASTER_UNIDAD_MEDICION_PRESTADORA (IdUM, Id_UM, ID_Medidor, Medidor, Id_Logs, FechaInicio, IdPrestadora) values (@p0, @p0, @p0, @p1, @p0, '2061-01-02', @p2)", B + i, "S" + i, P);
             }
             Bd.Sql("insert into Master_Aprovechamientos (IdAprovechamiento, IdUM, IdPrestadora) values (@p0, @p0, @p2), (@p1, @p1, @p2)", B + 11, B + 12, P);
             Bd.Sql("insert into Master_Instalaciones (Id, IdUM, IdAprovechamiento, IdPS, Estatus, Fecha_Registro) values (@p0, @p0, @p0, @p1, 1, '2061-01-01')", B + 12, P);
