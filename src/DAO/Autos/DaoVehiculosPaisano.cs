@@ -12,7 +12,7 @@ namespace Dao.Autos
     {
         #region SP_GET_VEHICULOS_03
         /// <summary>
-        /// Lists vehicles for one brand on one site, with rows holding empty values removed.
+        /// Lists vehicles for one brand on one site, with empty values replaced by defaults.
         /// </summary>
         public DataTable SP_GET_VEHICULOS_03(ParametrosVehiculosPaisanoEntidad pBusqueda)
         {
@@ -31,8 +31,7 @@ namespace Dao.Autos
 
             // Se eliminan los registros con valores nulos
             Validaciones NulosRemove = new Validaciones();
-            // The filtered table replaces the original, so callers never see rows with empty
-            // values.
+            // Empty cells come back as 0, a blank or 01/01/1900 instead of null.
             dt = NulosRemove.Eliminar_Nulos_En_Dataset(dt);
             return dt;
 
@@ -55,8 +54,7 @@ namespace Dao.Autos
 
             // Se eliminan los registros con valores nulos
             Validaciones NulosRemove = new Validaciones();
-            // The same row filter as the brand listing, so the row count may be smaller than what
-            // the procedure returned.
+            // The same null replacement as the brand listing; every row the procedure returned stays.
             dt = NulosRemove.Eliminar_Nulos_En_Dataset(dt);
             return dt;
             
@@ -66,7 +64,7 @@ namespace Dao.Autos
         #region SP_GET_VEHICULOS_05
         /// <summary>
         /// Narrows the listing by brand, model, style, vehicle key, active flag and site, then
-        /// drops rows with empty values.
+        /// replaces empty values.
         /// </summary>
         public DataTable SP_GET_VEHICULOS_05(ParametrosVehiculosPaisanoEntidad pBusqueda)
         {
@@ -163,7 +161,7 @@ namespace Dao.Autos
             DataSet dsVehiculos = new DataSet();
 
             //EndpointAddress needed
-            EndpointAddress endpointAddress = new EndpointAddress("http://imagenes.example/swImagenesJATO/swListaImagenesJato.asmx");
+            EndpointAddress endpointAddress = new EndpointAddress(Environment.GetEnvironmentVariable("DAO_IMAGENES_ENDPOINT") ?? "http://imagenes.example/swImagenesJATO/swListaImagenesJato.asmx");
 
             //Create client with binding without indicating endpoint because we are using the constructor to pass it.
 

@@ -26,6 +26,7 @@ namespace Dao.ServiceReference1 {
         public swListaImagenesJatoSoapClient() {
         }
         
+#if NETFRAMEWORK // constructors that read the endpoint from app.config: .NET's WCF client has no config file
         public swListaImagenesJatoSoapClient(string endpointConfigurationName) : 
                 base(endpointConfigurationName) {
         }
@@ -37,6 +38,7 @@ namespace Dao.ServiceReference1 {
         public swListaImagenesJatoSoapClient(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress) : 
                 base(endpointConfigurationName, remoteAddress) {
         }
+#endif
         
         public swListaImagenesJatoSoapClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 
                 base(binding, remoteAddress) {

@@ -1,0 +1,7 @@
+namespace Entidad.Autos
+{
+    public class ParametrosClaveEvtato
+    {
+        public string CveEvtato { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Entidad.Autos
+{
+    public class ParametrosMarcasSitioEntidad
+    {
+        public string Sitio { get; set; }
+    }
+}
