@@ -15,5 +15,11 @@ wait_port() { for _ in $(seq 1 300); do (echo >"/dev/tcp/127.0.0.1/$1") 2>/dev/n
 # --- SQL Server stand-in (the DAOJ and BaseDatos DAOs) ---
 
 # --- image-list SOAP stand-in (DaoVehiculosPaisano.F_ListadoImagenes) ---
+IMG_PORT="$(free_port)"
+dotnet build stubs/ImageListStandIn/ImageListStandIn.csproj -c Release -o "$ROOT/stubs/ImageListStandIn/bin/out" -v q -nologo
+dotnet "$ROOT/stubs/ImageListStandIn/bin/out/ImageListStandIn.dll" "$IMG_PORT" &
+PIDS+=($!)
+wait_port "$IMG_PORT"
+export DAO_IMAGENES_ENDPOINT="http://127.0.0.1:$IMG_PORT/swListaImagenesJato.asmx"
 
 dotnet test tests/DAO.Tests/DAO.Tests.csproj "$@"
