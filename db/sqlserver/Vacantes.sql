@@ -33,6 +33,6 @@ GO
 CREATE PROCEDURE SP_SET_INSERT_Prospecto @PIN_idEmpresa INT, @PIN_IdVacante INT, @PIN_Nombre NVARCHAR(40), @PIN_App NVARCHAR(30), @PIN_Apm NVARCHAR(30), @PIN_Lada INT, @PIN_Telefono INT, @PIN_Email NVARCHAR(100), @PIN_CV NVARCHAR(100), @PIN_Departamento NVARCHAR(50), @PIN_Banco NVARCHAR(50), @PIN_Experiencia NVARCHAR(10), @PIN_Sueldo NVARCHAR(50), @PIN_Puesto NVARCHAR(100), @PIN_Marcador NVARCHAR(2), @POU_IdProspecto INT OUTPUT
 AS
 INSERT INTO Prospectos (IdEmpresa, IdVacante, Nombre, App, Apm, Lada, Telefono, Email, CV, Departamento, Banco, Experiencia, Sueldo, Puesto, Marcador)
-VALUES (@PIN_idEmpresa, @PIN_IdVacante, @PIN_Nombre, @PIN_App, @PIN_Apm, @PIN_Lada, @PIN_Telefono, @PIN_Email, @PIN_CV, @PIN_Departamento, @PIN_Banco, @PIN_Experiencia, @PIN_Sueldo, @PIN_Puesto, @PIN_Marcador)
-SET @POU_IdProspecto = SCOPE_IDENTITY()
+VALUES (@PIN_idEmpresa, @PIN_IdVacante, @PIN_Nombre, @PIN_App, @PIN_Apm, @PIN_Lada, @PIN_Telefono, @PIN_Email, @PIN_CV, @PIN_Departamento, @PIN_Banco, @PIN_Experiencia, @PIN_Sueldo, @PIN_Puesto, @PIN_Marcador);
+SET @POU_IdProspecto = SCOPE_IDENTITY();
 GO

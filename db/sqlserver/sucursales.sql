@@ -37,15 +37,15 @@ WHERE (@PIN_id_suc = 'T' OR CAST(id_suc AS NVARCHAR(12)) = @PIN_id_suc)
     AND (@PIN_Tipo_suc = 'T' OR Tipo_suc = @PIN_Tipo_suc)
     AND (@PIN_id_reg = 'T' OR id_reg = @PIN_id_reg)
     AND (@PIN_Status = 'T' OR Status = @PIN_Status)
-ORDER BY id_suc
+ORDER BY id_suc;
 GO
 
 CREATE PROCEDURE SP_GET_ESTADOS_SucursalesActuales
 AS
-SELECT DISTINCT Edo_suc FROM Tbl_Sucursales WHERE Status = '1' ORDER BY Edo_suc
+SELECT DISTINCT Edo_suc FROM Tbl_Sucursales WHERE Status = '1' ORDER BY Edo_suc;
 GO
 
 CREATE PROCEDURE SP_GET_ZONAS_SucursalesActuales
 AS
-SELECT DISTINCT Zona_suc FROM Tbl_Sucursales WHERE Status = '1' ORDER BY Zona_suc
+SELECT DISTINCT Zona_suc FROM Tbl_Sucursales WHERE Status = '1' ORDER BY Zona_suc;
 GO
