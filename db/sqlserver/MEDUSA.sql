@@ -7,6 +7,225 @@ GO
 
 -- == Titles, annexes, uses, supervisors, loggers (issue 5) ==
 
+-- Titles: DAOJ_Master_Titulos inserts with a column list and supplies IdTitulo itself.
+CREATE TABLE [dbo].[Master_Titulos] (
+    IdTitulo INT NOT NULL,
+    Determinante NVARCHAR(50) NULL,
+    FechaInicio DATETIME NOT NULL,
+    FechaFin DATETIME NULL,
+    Titulo NVARCHAR(100) NULL,
+    Titular NVARCHAR(250) NULL,
+    Volumen_Titulo FLOAT NOT NULL,
+    Anexos_PorTitulo INT NULL,
+    Telefono_Titular NVARCHAR(50) NULL,
+    ApellidoP_Rep NVARCHAR(100) NULL,
+    ApellidoM_Rep NVARCHAR(100) NULL,
+    Nombre_Rep NVARCHAR(100) NULL,
+    RFC NVARCHAR(20) NULL,
+    UsuarioCambio NVARCHAR(50) NULL,
+    FechaCambio DATETIME NULL,
+    IDCambio INT NULL,
+    Estatus INT NULL,
+    FechaValidacion DATETIME NULL,
+    Validada BIT NULL,
+    IdPrestadora INT NULL,
+    IdValidador INT NULL,
+    ValidacionUVA INT NULL,
+    IdUVA INT NULL
+)
+GO
+
+-- Annexes: positional insert (DAOJ_Master_Anexos.queryAgregar), identity first.
+CREATE TABLE [dbo].[Master_Anexos] (
+    IdAnexo INT IDENTITY(1,1) NOT NULL,
+    Det_Anexo NVARCHAR(50) NULL,
+    FechaInicio DATETIME NOT NULL,
+    FechaFin DATETIME NULL,
+    IdTitulo INT NOT NULL,
+    Volumen_Extraccion FLOAT NOT NULL,
+    Usuario NVARCHAR(50) NULL,
+    Estado CHAR(1) NOT NULL,
+    UsuarioCambio NVARCHAR(50) NULL,
+    FechaCambio DATETIME NULL,
+    IDCambio INT NULL,
+    No_Anexo NVARCHAR(20) NULL,
+    Estatus INT NULL,
+    FechaValidacion DATETIME NULL,
+    Validada BIT NULL,
+    IdPrestadora INT NULL,
+    IdValidador INT NULL,
+    ValidacionUVA INT NULL,
+    IdUVA INT NULL
+)
+GO
+
+-- Uses (aprovechamientos): positional insert (DAOJ_Master_Aprovechamientos.queryAgregar), identity first.
+CREATE TABLE [dbo].[Master_Aprovechamientos] (
+    IdAprovechamiento INT IDENTITY(1,1) NOT NULL,
+    Id_Aprovechamiento NVARCHAR(50) NULL,
+    IdUM INT NOT NULL,
+    FechaInicio DATETIME NOT NULL,
+    FechaFin DATETIME NULL,
+    Nombre NVARCHAR(200) NULL,
+    IdEdo INT NULL,
+    IdMpio INT NULL,
+    IdOC INT NULL,
+    IdDL INT NULL,
+    IdAcuifero INT NULL,
+    IdRHA INT NULL,
+    Lat_Grd INT NULL,
+    Lat_Min FLOAT NULL,
+    Lat_Seg FLOAT NULL,
+    Long_Grd INT NULL,
+    Long_Min FLOAT NULL,
+    Long_Seg FLOAT NULL,
+    Domicilio_Aprov NVARCHAR(250) NULL,
+    Fecha_Instalacion DATETIME NULL,
+    Diametro NVARCHAR(20) NULL,
+    Nombre_Resp_Tecnico NVARCHAR(150) NULL,
+    Telefono_Resp_Tecnico NVARCHAR(50) NULL,
+    Observaciones NVARCHAR(500) NULL,
+    UsuarioCambio NVARCHAR(50) NULL,
+    FechaCambio DATETIME NULL,
+    IDCambio INT NULL,
+    IdTipoAprovechamiento INT NULL,
+    IdPrestadora INT NULL,
+    IdTitulo INT NULL,
+    IdGiroIndustrial INT NULL,
+    IdGrupoEmpresa INT NULL,
+    IdTipoUso INT NULL
+)
+GO
+
+-- Same columns, same order: DAOJ_Master_Aprovechamientos.agregarMedusa inserts here.
+CREATE TABLE [dbo].[Master_AprovechamientosMedusa] (
+    IdAprovechamiento INT IDENTITY(1,1) NOT NULL,
+    Id_Aprovechamiento NVARCHAR(50) NULL,
+    IdUM INT NOT NULL,
+    FechaInicio DATETIME NOT NULL,
+    FechaFin DATETIME NULL,
+    Nombre NVARCHAR(200) NULL,
+    IdEdo INT NULL,
+    IdMpio INT NULL,
+    IdOC INT NULL,
+    IdDL INT NULL,
+    IdAcuifero INT NULL,
+    IdRHA INT NULL,
+    Lat_Grd INT NULL,
+    Lat_Min FLOAT NULL,
+    Lat_Seg FLOAT NULL,
+    Long_Grd INT NULL,
+    Long_Min FLOAT NULL,
+    Long_Seg FLOAT NULL,
+    Domicilio_Aprov NVARCHAR(250) NULL,
+    Fecha_Instalacion DATETIME NULL,
+    Diametro NVARCHAR(20) NULL,
+    Nombre_Resp_Tecnico NVARCHAR(150) NULL,
+    Telefono_Resp_Tecnico NVARCHAR(50) NULL,
+    Observaciones NVARCHAR(500) NULL,
+    UsuarioCambio NVARCHAR(50) NULL,
+    FechaCambio DATETIME NULL,
+    IDCambio INT NULL,
+    IdTipoAprovechamiento INT NULL,
+    IdPrestadora INT NULL,
+    IdTitulo INT NULL,
+    IdGiroIndustrial INT NULL,
+    IdGrupoEmpresa INT NULL,
+    IdTipoUso INT NULL
+)
+GO
+
+-- Links between annexes and uses: positional insert, identity first.
+CREATE TABLE [dbo].[Master_Aprov_Anexos] (
+    IdAprovAnexo INT IDENTITY(1,1) NOT NULL,
+    IdAnexo INT NOT NULL,
+    IdAprovechamiento INT NOT NULL,
+    FechaInicio DATETIME NOT NULL,
+    FechaFin DATETIME NULL,
+    Factor_P DECIMAL(18,4) NULL,
+    UsuarioCambio NVARCHAR(50) NULL,
+    FechaCambio DATETIME NULL,
+    IDCambio INT NULL
+)
+GO
+
+-- Supervisors of a title / of an annex: positional insert of all four columns, Id supplied.
+CREATE TABLE [dbo].[Master_Supervisores_Titulo] (
+    Id INT NOT NULL,
+    Id_Supervisor INT NOT NULL,
+    Id_Titulo INT NOT NULL,
+    Id_Estatus INT NOT NULL
+)
+GO
+
+CREATE TABLE [dbo].[Master_Supervisores_Anexos] (
+    Id INT NOT NULL,
+    Id_Supervisor INT NOT NULL,
+    Id_Anexo INT NOT NULL,
+    Id_Estatus INT NOT NULL
+)
+GO
+
+-- Loggers: positional insert of all three columns, Id_Logs supplied.
+CREATE TABLE [dbo].[Master_Ilogs] (
+    Id_Logs INT NOT NULL,
+    FechaRegistro DATETIME NOT NULL,
+    Estatus CHAR(1) NOT NULL
+)
+GO
+
+-- Validation views: no file shows their definition, so each is a table with the columns
+-- DAOJ_Master_Titulos / DAOJ_Master_Anexos read from it.
+CREATE TABLE [dbo].[VW_VALIDACION_TITULOS] (
+    IdTitulo INT NOT NULL,
+    Determinante NVARCHAR(50) NULL,
+    FechaInicio DATETIME NOT NULL,
+    Titulo NVARCHAR(100) NULL,
+    Titular NVARCHAR(250) NULL,
+    RFC NVARCHAR(20) NULL,
+    Estatus INT NULL,
+    Descripcion NVARCHAR(100) NULL,
+    IdValidador INT NULL,
+    RazonSocial NVARCHAR(250) NULL,
+    IdPrestadora INT NULL,
+    ValidacionUVA INT NULL,
+    IdUVA INT NULL
+)
+GO
+
+CREATE TABLE [dbo].[VW_NO_VALIDACION_TITULOS] (
+    IdTitulo INT NOT NULL,
+    Determinante NVARCHAR(50) NULL,
+    FechaInicio DATETIME NOT NULL,
+    Titulo NVARCHAR(100) NULL,
+    Titular NVARCHAR(250) NULL,
+    RFC NVARCHAR(20) NULL,
+    Estatus INT NULL,
+    Descripcion NVARCHAR(100) NULL,
+    IdValidador INT NULL,
+    RazonSocial NVARCHAR(250) NULL,
+    IdPrestadora INT NULL,
+    ValidacionUVA INT NULL,
+    IdUVA INT NULL
+)
+GO
+
+CREATE TABLE [dbo].[VW_VALIDACION_ANEXOS] (
+    IdAnexo INT NOT NULL,
+    Det_Anexo NVARCHAR(50) NULL,
+    FechaInicio DATETIME NOT NULL,
+    IdTitulo INT NOT NULL,
+    Volumen_Extraccion FLOAT NOT NULL,
+    Usuario NVARCHAR(50) NULL,
+    No_Anexo NVARCHAR(20) NULL,
+    Estatus INT NULL,
+    Descripcion NVARCHAR(100) NULL,
+    IdValidador INT NULL,
+    RazonSocial NVARCHAR(250) NULL,
+    IdPrestadora INT NULL,
+    ValidacionUVA INT NULL,
+    IdUVA INT NULL
+)
 GO
 
 -- == Meters, measuring units, installations, readings, maintenance (issue 6) ==

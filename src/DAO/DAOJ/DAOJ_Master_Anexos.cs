@@ -968,6 +968,7 @@ namespace DAO.DAOJ
             MJ_Master_Anexos midato;
             ValidaNullables v = new ValidaNullables();
             string queryMidatos = querySelectAllPorIdTitulo(IdTitulo);
+            queryMidatos += " and IdPrestadora is null";
             try
             {
                 DataTable dt = new DataTable();
@@ -1147,7 +1148,7 @@ namespace DAO.DAOJ
             CreaQueryUpdate q = new CreaQueryUpdate();
             sb.Append(q.setStart("[dbo].[Master_Anexos] ", false));
             sb.Append(q.setDateYMD("FechaFin", mj_master_anexos.Fechafin, true, false));
-            sb.Append(q.setWhere("IdTitulo", mj_master_anexos.Idanexo));
+            sb.Append(q.setWhere("IdAnexo", mj_master_anexos.Idanexo));
        
             return sb.ToString();
         }
@@ -1263,7 +1264,7 @@ namespace DAO.DAOJ
         private string querySelectAllPorIdSupervisor(int IdSupervisor)
         {
             CreaQuerySelectAllWhere q = new CreaQuerySelectAllWhere();
-            return q.setQuery("[dbo].[Master_Anexos]", "IdSupervisor", IdSupervisor);
+            return q.setQuery("[dbo].[Master_Anexos]", "IdValidador", IdSupervisor);
         }
         private string querySelectAllPorIdValidador(int IdValidador)
         {

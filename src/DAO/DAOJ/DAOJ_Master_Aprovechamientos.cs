@@ -1035,8 +1035,8 @@ namespace DAO.DAOJ
             sb.Append(crea.setInt("IdTipoAprovechamiento", mj_master_aprovechamientos.Idtipoaprovechamiento, false, false));
             sb.Append(crea.setInt("IdPrestadora", mj_master_aprovechamientos.Idprestadora, false, false));
             sb.Append(crea.setInt("IdTitulo", mj_master_aprovechamientos.IdTitulo, false, false));
-            sb.Append(crea.setInt("IdGiro", mj_master_aprovechamientos.IdGiro, false, false));
-            sb.Append(crea.setInt("IdGrupo", mj_master_aprovechamientos.IdGrupo, false, false));
+            sb.Append(crea.setInt("IdGiroIndustrial", mj_master_aprovechamientos.IdGiro, false, false));
+            sb.Append(crea.setInt("IdGrupoEmpresa", mj_master_aprovechamientos.IdGrupo, false, false));
             sb.Append(crea.setInt("IdTipoUso", mj_master_aprovechamientos.IdTipoUso, true, false));
             sb.Append(crea.setWhere("IdAprovechamiento", mj_master_aprovechamientos.Idaprovechamiento));
             return sb.ToString(); 
@@ -1110,8 +1110,8 @@ namespace DAO.DAOJ
 
             sb.Append(crea.setStart("[dbo].[Master_Aprovechamientos] ", false));
             sb.Append(crea.setInt("IdAprovechamiento", mj_master_aprovechamientos.Idaprovechamiento, false, true));            
-            sb.Append(crea.setInt("IdGiro", mj_master_aprovechamientos.IdGiro, false, false));
-            sb.Append(crea.setInt("IdGrupo", mj_master_aprovechamientos.IdGrupo, false, false));
+            sb.Append(crea.setInt("IdGiroIndustrial", mj_master_aprovechamientos.IdGiro, false, false));
+            sb.Append(crea.setInt("IdGrupoEmpresa", mj_master_aprovechamientos.IdGrupo, false, false));
             sb.Append(crea.setInt("IdTipoUso", mj_master_aprovechamientos.IdTipoUso, true, false));
             sb.Append(crea.setWhere("IdAprovechamiento", mj_master_aprovechamientos.Idaprovechamiento));
             return sb.ToString();
