@@ -85,7 +85,7 @@ namespace DAO.Tests.Medusa.Medidores
             {
                 Bd.Sql("insert into VW_MASTER_UNIDAD_MEDICION_PRESTADORA (IdUM, Id_UM, ID_Medidor, Medidor, Id_Logs, FechaInicio, IdPrestadora) values (@p0, @p0, @p0, @p1, @p0, '2061-01-02', @p2)", B + i, "S" + i, P);
             }
-            Bd.Sql("insert into Master_Aprovechamientos (IdAprovechamiento, IdUM, IdPrestadora) values (@p0, @p0, @p2), (@p1, @p1, @p2)", B + 11, B + 12, P);
+            Bd.Sql("insert into Master_Aprovechamientos (IdUM, FechaInicio, IdPrestadora) values (@p0, '2061-01-01', @p2), (@p1, '2061-01-01', @p2)", B + 11, B + 12, P);
             Bd.Sql("insert into Master_Instalaciones (Id, IdUM, IdAprovechamiento, IdPS, Estatus, Fecha_Registro) values (@p0, @p0, @p0, @p1, 1, '2061-01-01')", B + 12, P);
             try
             {
