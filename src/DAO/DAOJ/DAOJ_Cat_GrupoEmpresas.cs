@@ -299,7 +299,7 @@ namespace DAO.DAOJ
                     item = new MJ_Cat_GrupoEmpresa();
                     item.Id = valida.intd(registro, "Id");
                     item.Grupo = valida.stringd(registro, "Grupo");
-                    item.FechaFin = valida.datetimed(registro, "FechaFin");
+                    item.FechaFin = valida.datetimev(registro, "FechaFin");
                     lista.Add(item);
                 }
                 return lista;
@@ -332,7 +332,7 @@ namespace DAO.DAOJ
                     item = new MJ_Cat_GrupoEmpresa();
                     item.Id = valida.intd(registro, "Id");
                     item.Grupo = valida.stringd(registro, "Grupo");
-                    item.FechaFin = valida.datetimed(registro, "FechaFin");
+                    item.FechaFin = valida.datetimev(registro, "FechaFin");
                     lista.Add(item);
                 }
                 return lista;
@@ -360,7 +360,7 @@ namespace DAO.DAOJ
             query.Append(queryCreator.SetStart("[dbo].[Cat_GrupoEmpresa]"));
             query.Append(queryCreator.setInt(mj_cat_grupoempresa.Id, false, true));
             query.Append(queryCreator.setString(mj_cat_grupoempresa.Grupo, false, false));
-            query.Append(queryCreator.setDateDMY(mj_cat_grupoempresa.FechaFin,true, false));
+            query.Append(queryCreator.setDateYMD(mj_cat_grupoempresa.FechaFin,true, false));
 
             query.Append(queryCreator.setEnd());
 
