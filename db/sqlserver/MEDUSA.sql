@@ -627,13 +627,6 @@ CREATE TABLE VW_DATOSGENERALES_ACTIVOSCONPRESTADORA (
     Nom_Acui NVARCHAR(200) NULL
 )
 GO
--- TEMPORARY copy, owned by issue 4
-CREATE TABLE Cat_Estatus (
-    ID_Estatus INT NOT NULL PRIMARY KEY,
-    Descripcion NVARCHAR(100) NULL
-)
-
-GO
 
 -- == Views (issue 7) ==
 
