@@ -54,10 +54,10 @@ namespace DAO.DAOJ
                         verVolumen.Id_logs = ValidaNullables.intd(Elementos, "Id_Logs");
                         verVolumen.Serie_medidor = ValidaNullables.stringd(Elementos, "Serie_medidor");
                         verVolumen.IdTitulo = ValidaNullables.intd(Elementos, "IdTitulo");
-                        verVolumen.Titular = ValidaNullables.stringd(Elementos,"Serie_medidor");
+                        verVolumen.Titular = ValidaNullables.stringd(Elementos, "Titular");
                         verVolumen.Titulo = ValidaNullables.stringd(Elementos, "Titulo");
                         verVolumen.VolumenConcesionado = ValidaNullables.decimald(Elementos, "VolumenConcesionado");
-                        verVolumen.VolumenConsumido = ValidaNullables.decimald(Elementos, "VolumenConcesionado");
+                        verVolumen.VolumenConsumido = ValidaNullables.decimald(Elementos, "VolumenConsumido");
                         // Porcentaje is read through intd, so the procedure must return it as a
                         // value convertible to int.
                         verVolumen.Porcentaje = ValidaNullables.intd(Elementos, "Porcentaje");
@@ -116,10 +116,10 @@ namespace DAO.DAOJ
                         verVolumen.Id_logs = ValidaNullables.intd(Elementos, "Id_Logs");
                         verVolumen.Serie_medidor = ValidaNullables.stringd(Elementos, "Serie_medidor");
                         verVolumen.IdTitulo = ValidaNullables.intd(Elementos, "IdTitulo");
-                        verVolumen.Titular = ValidaNullables.stringd(Elementos, "Serie_medidor");
+                        verVolumen.Titular = ValidaNullables.stringd(Elementos, "Titular");
                         verVolumen.Titulo = ValidaNullables.stringd(Elementos, "Titulo");
                         verVolumen.VolumenConcesionado = ValidaNullables.decimald(Elementos, "VolumenConcesionado");
-                        verVolumen.VolumenConsumido = ValidaNullables.decimald(Elementos, "VolumenConcesionado");
+                        verVolumen.VolumenConsumido = ValidaNullables.decimald(Elementos, "VolumenConsumido");
                         verVolumen.Porcentaje = ValidaNullables.intd(Elementos, "Porcentaje");
                         verVolumen.Color = ValidaNullables.stringd(Elementos, "Color");
                         verVolumenes.Add(verVolumen);
