@@ -171,13 +171,13 @@ CREATE PROCEDURE [dbo].[SP_BUSQUEDALIBRE]
     @OPC INT
 AS
 WITH A AS (SELECT @VARIABLE + '||||' AS V, @VALIDACIONES + '|||' AS C),
-B AS (SELECT LEFT(V, CHARINDEX('|', V) - 1) AS P1, LEFT(C, CHARINDEX('|', C) - 1) AS C1,
+B AS (SELECT SUBSTRING(V, 1, CHARINDEX('|', V) - 1) AS P1, SUBSTRING(C, 1, CHARINDEX('|', C) - 1) AS C1,
              SUBSTRING(V, CHARINDEX('|', V) + 1, 400) AS V, SUBSTRING(C, CHARINDEX('|', C) + 1, 100) AS C FROM A),
-D AS (SELECT P1, C1, LEFT(V, CHARINDEX('|', V) - 1) AS P2, LEFT(C, CHARINDEX('|', C) - 1) AS C2,
+D AS (SELECT P1, C1, SUBSTRING(V, 1, CHARINDEX('|', V) - 1) AS P2, SUBSTRING(C, 1, CHARINDEX('|', C) - 1) AS C2,
              SUBSTRING(V, CHARINDEX('|', V) + 1, 400) AS V, SUBSTRING(C, CHARINDEX('|', C) + 1, 100) AS C FROM B),
-E AS (SELECT P1, C1, P2, C2, LEFT(V, CHARINDEX('|', V) - 1) AS P3, LEFT(C, CHARINDEX('|', C) - 1) AS C3,
+E AS (SELECT P1, C1, P2, C2, SUBSTRING(V, 1, CHARINDEX('|', V) - 1) AS P3, SUBSTRING(C, 1, CHARINDEX('|', C) - 1) AS C3,
              SUBSTRING(V, CHARINDEX('|', V) + 1, 400) AS V FROM D),
-T AS (SELECT P1, C1, P2, C2, P3, C3, LEFT(V, CHARINDEX('|', V) - 1) AS P4 FROM E),
+T AS (SELECT P1, C1, P2, C2, P3, C3, SUBSTRING(V, 1, CHARINDEX('|', V) - 1) AS P4 FROM E),
 R AS (SELECT v.Idtitulo, v.Titulo, v.Nombre, v.Serie_Medidor, v.Diametro, v.Id_Logs, l.Fecha_Hora, l.Lectura,
              v.Id_Aprovechamiento, v.Det_Anexo, v.Titular, v.Estado, v.Nombre_Mun, v.Nom_Oc, T.*,
              ISNULL(v.Titulo, '') + ' ' + ISNULL(v.Titular, '') + ' ' + ISNULL(v.Serie_Medidor, '') + ' ' + ISNULL(v.Id_Aprovechamiento, '')
@@ -208,13 +208,13 @@ CREATE PROCEDURE [dbo].[SP_BUSQUEDALIBREXPRESTADORA]
     @IDPRESTADORA INT
 AS
 WITH A AS (SELECT @VARIABLE + '||||' AS V, @VALIDACIONES + '|||' AS C),
-B AS (SELECT LEFT(V, CHARINDEX('|', V) - 1) AS P1, LEFT(C, CHARINDEX('|', C) - 1) AS C1,
+B AS (SELECT SUBSTRING(V, 1, CHARINDEX('|', V) - 1) AS P1, SUBSTRING(C, 1, CHARINDEX('|', C) - 1) AS C1,
              SUBSTRING(V, CHARINDEX('|', V) + 1, 400) AS V, SUBSTRING(C, CHARINDEX('|', C) + 1, 100) AS C FROM A),
-D AS (SELECT P1, C1, LEFT(V, CHARINDEX('|', V) - 1) AS P2, LEFT(C, CHARINDEX('|', C) - 1) AS C2,
+D AS (SELECT P1, C1, SUBSTRING(V, 1, CHARINDEX('|', V) - 1) AS P2, SUBSTRING(C, 1, CHARINDEX('|', C) - 1) AS C2,
              SUBSTRING(V, CHARINDEX('|', V) + 1, 400) AS V, SUBSTRING(C, CHARINDEX('|', C) + 1, 100) AS C FROM B),
-E AS (SELECT P1, C1, P2, C2, LEFT(V, CHARINDEX('|', V) - 1) AS P3, LEFT(C, CHARINDEX('|', C) - 1) AS C3,
+E AS (SELECT P1, C1, P2, C2, SUBSTRING(V, 1, CHARINDEX('|', V) - 1) AS P3, SUBSTRING(C, 1, CHARINDEX('|', C) - 1) AS C3,
              SUBSTRING(V, CHARINDEX('|', V) + 1, 400) AS V FROM D),
-T AS (SELECT P1, C1, P2, C2, P3, C3, LEFT(V, CHARINDEX('|', V) - 1) AS P4 FROM E),
+T AS (SELECT P1, C1, P2, C2, P3, C3, SUBSTRING(V, 1, CHARINDEX('|', V) - 1) AS P4 FROM E),
 R AS (SELECT v.Idtitulo, v.Titulo, v.Nombre, v.Serie_Medidor, v.Diametro, v.Id_Logs, l.Fecha_Hora, l.Lectura,
              v.Id_Aprovechamiento, v.Det_Anexo, v.Titular, v.Estado, v.Nombre_Mun, v.Nom_Oc, T.*,
              ISNULL(v.Titulo, '') + ' ' + ISNULL(v.Titular, '') + ' ' + ISNULL(v.Serie_Medidor, '') + ' ' + ISNULL(v.Id_Aprovechamiento, '')
@@ -247,13 +247,13 @@ CREATE PROCEDURE [dbo].[SP_BUSQUEDALIBREXIDOC]
     @IDDL INT = NULL
 AS
 WITH A AS (SELECT @VARIABLE + '||||' AS V, @VALIDACIONES + '|||' AS C),
-B AS (SELECT LEFT(V, CHARINDEX('|', V) - 1) AS P1, LEFT(C, CHARINDEX('|', C) - 1) AS C1,
+B AS (SELECT SUBSTRING(V, 1, CHARINDEX('|', V) - 1) AS P1, SUBSTRING(C, 1, CHARINDEX('|', C) - 1) AS C1,
              SUBSTRING(V, CHARINDEX('|', V) + 1, 400) AS V, SUBSTRING(C, CHARINDEX('|', C) + 1, 100) AS C FROM A),
-D AS (SELECT P1, C1, LEFT(V, CHARINDEX('|', V) - 1) AS P2, LEFT(C, CHARINDEX('|', C) - 1) AS C2,
+D AS (SELECT P1, C1, SUBSTRING(V, 1, CHARINDEX('|', V) - 1) AS P2, SUBSTRING(C, 1, CHARINDEX('|', C) - 1) AS C2,
              SUBSTRING(V, CHARINDEX('|', V) + 1, 400) AS V, SUBSTRING(C, CHARINDEX('|', C) + 1, 100) AS C FROM B),
-E AS (SELECT P1, C1, P2, C2, LEFT(V, CHARINDEX('|', V) - 1) AS P3, LEFT(C, CHARINDEX('|', C) - 1) AS C3,
+E AS (SELECT P1, C1, P2, C2, SUBSTRING(V, 1, CHARINDEX('|', V) - 1) AS P3, SUBSTRING(C, 1, CHARINDEX('|', C) - 1) AS C3,
              SUBSTRING(V, CHARINDEX('|', V) + 1, 400) AS V FROM D),
-T AS (SELECT P1, C1, P2, C2, P3, C3, LEFT(V, CHARINDEX('|', V) - 1) AS P4 FROM E),
+T AS (SELECT P1, C1, P2, C2, P3, C3, SUBSTRING(V, 1, CHARINDEX('|', V) - 1) AS P4 FROM E),
 R AS (SELECT v.Idtitulo, v.Titulo, v.Nombre, v.Serie_Medidor, v.Diametro, v.Id_Logs, l.Fecha_Hora, l.Lectura,
              v.Id_Aprovechamiento, v.Det_Anexo, v.Titular, v.Estado, v.Nombre_Mun, v.Nom_Oc, T.*,
              ISNULL(v.Titulo, '') + ' ' + ISNULL(v.Titular, '') + ' ' + ISNULL(v.Serie_Medidor, '') + ' ' + ISNULL(v.Id_Aprovechamiento, '')

@@ -61,7 +61,7 @@ static class TSql
         {
             case "date": return "tsql_date(" + e + ")";
             case "datetime": case "datetime2": case "smalldatetime": return "tsql_datetime(" + e + ")";
-            case "int": case "bigint": case "smallint": case "tinyint": case "bit": return "CAST(" + e + " AS INTEGER)";
+            case "int": case "integer": case "bigint": case "smallint": case "tinyint": case "bit": return "CAST(" + e + " AS INTEGER)";
             case "decimal": case "numeric": case "float": case "real": case "money": return "CAST(" + e + " AS REAL)";
             default: return "CAST(" + e + " AS TEXT)";
         }
@@ -79,6 +79,7 @@ static class TSql
         c.CreateFunction("dateadd", (string part, object n, object d) => Date(d) is DateTime x && n != null ? Canon(Add(part, Convert.ToInt64(n), x)) : null);
         c.CreateFunction("datediff", (string part, object a, object b) => Date(a) is DateTime x && Date(b) is DateTime y ? Diff(part, x, y) : (long?)null);
         c.CreateFunction("datepart", (string part, object d) => Date(d) is DateTime x ? Part(part, x) : (long?)null);
+        c.CreateFunction("charindex", (string find, string s) => find == null || s == null ? (long?)null : s.IndexOf(find, StringComparison.OrdinalIgnoreCase) + 1);
     }
 
     static DateTime Add(string part, long n, DateTime d) => part.ToLowerInvariant() switch
