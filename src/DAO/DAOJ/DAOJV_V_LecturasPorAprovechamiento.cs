@@ -1853,7 +1853,7 @@ namespace DAO.DAOJ
         {
             CreaQueryPorVariableFecha objQuery = new CreaQueryPorVariableFecha();
             return objQuery.setQuery("[dbo].[v_LecturasPorAprovechamiento]",
-                "ID_Log", idLog, "Fecha_Hora", fecha);
+                "Id_Logs", idLog, "Fecha_Hora", fecha);
         }
         /// <summary>
         /// Funcion que regresa la query para obtener la lista de datos por

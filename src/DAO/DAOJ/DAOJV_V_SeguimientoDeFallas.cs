@@ -350,9 +350,7 @@ namespace DAO.DAOJ
                 obj.Id_logs = valida.intd(dr, "Id_Logs");
                 obj.Tipo = valida.chard(dr, "Tipo");
                 obj.Fecha_ap = valida.datetimev(dr, "Fecha_Ap");
-                // In the paged and date-based methods, Id_Falla is read with shortv. In the
-                // unfiltered and id-filtered methods it is read with intv.
-                obj.Id_falla = valida.shortv(dr, "Id_Falla");
+                obj.Id_falla = valida.intv(dr, "Id_Falla");
                 obj.Descripcion = valida.stringd(dr, "Descripcion");
                 obj.Id_evento = valida.intv(dr, "Id_Evento");
                 obj.Fecha_diag = valida.datetimev(dr, "Fecha_Diag");
@@ -409,7 +407,7 @@ namespace DAO.DAOJ
                 obj.Id_logs = valida.intd(dr, "Id_Logs");
                 obj.Tipo = valida.chard(dr, "Tipo");
                 obj.Fecha_ap = valida.datetimev(dr, "Fecha_Ap");
-                obj.Id_falla = valida.shortv(dr, "Id_Falla");
+                obj.Id_falla = valida.intv(dr, "Id_Falla");
                 obj.Descripcion = valida.stringd(dr, "Descripcion");
                 obj.Id_evento = valida.intv(dr, "Id_Evento");
                 obj.Fecha_diag = valida.datetimev(dr, "Fecha_Diag");
@@ -474,7 +472,7 @@ namespace DAO.DAOJ
                 obj.Id_logs = valida.intd(dr, "Id_Logs");
                 obj.Tipo = valida.chard(dr, "Tipo");
                 obj.Fecha_ap = valida.datetimev(dr, "Fecha_Ap");
-                obj.Id_falla = valida.shortv(dr, "Id_Falla");
+                obj.Id_falla = valida.intv(dr, "Id_Falla");
                 obj.Descripcion = valida.stringd(dr, "Descripcion");
                 obj.Id_evento = valida.intv(dr, "Id_Evento");
                 obj.Fecha_diag = valida.datetimev(dr, "Fecha_Diag");
@@ -534,7 +532,7 @@ namespace DAO.DAOJ
                 obj.Id_logs = valida.intd(dr, "Id_Logs");
                 obj.Tipo = valida.chard(dr, "Tipo");
                 obj.Fecha_ap = valida.datetimev(dr, "Fecha_Ap");
-                obj.Id_falla = valida.shortv(dr, "Id_Falla");
+                obj.Id_falla = valida.intv(dr, "Id_Falla");
                 obj.Descripcion = valida.stringd(dr, "Descripcion");
                 obj.Id_evento = valida.intv(dr, "Id_Evento");
                 obj.Fecha_diag = valida.datetimev(dr, "Fecha_Diag");
@@ -594,7 +592,7 @@ namespace DAO.DAOJ
                 obj.Id_logs = valida.intd(dr, "Id_Logs");
                 obj.Tipo = valida.chard(dr, "Tipo");
                 obj.Fecha_ap = valida.datetimev(dr, "Fecha_Ap");
-                obj.Id_falla = valida.shortv(dr, "Id_Falla");
+                obj.Id_falla = valida.intv(dr, "Id_Falla");
                 obj.Descripcion = valida.stringd(dr, "Descripcion");
                 obj.Id_evento = valida.intv(dr, "Id_Evento");
                 obj.Fecha_diag = valida.datetimev(dr, "Fecha_Diag");

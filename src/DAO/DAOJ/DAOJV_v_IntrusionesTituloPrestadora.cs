@@ -414,7 +414,7 @@ namespace DAO.DAOJ
             sq.Append(query.setInt("idTitulo", mj_v_intrusionestituloprestadora.Idtitulo, false, false));
             // As in the insert, the last column passes true as its second flag and writes only the
             // date part.
-            sq.Append(query.setDateYMD("fechaHora", mj_v_intrusionestituloprestadora.Fechahora, true, false));
+            sq.Append(query.setDateYMD("Fecha_Hora", mj_v_intrusionestituloprestadora.Fechahora, true, false));
             // The WHERE clause uses the same Id as the SET list, so the update cannot move a row
             // to a different id.
             sq.Append(query.setWhere("id", mj_v_intrusionestituloprestadora.Id));
