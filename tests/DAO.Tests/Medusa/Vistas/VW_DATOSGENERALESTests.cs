@@ -39,7 +39,7 @@ namespace DAO.Tests.Medusa.Vistas
             Assert.Null(uno.Idedo);
             Assert.Equal(-100.5f, uno.Lon);
             Assert.Equal(("VIII", 8, "Gto"), (uno.Clv_oc, uno.Id_oc.Value, uno.Nom_dl));
-            Assert.Equal(new DateTime?[] { null, new DateTime(2073, 5, 6) }, dao.listaPorIdUM(B + 2).OrderBy(x => x.Diametro).Select(x => x.Ff_mum));
+            Assert.Equal(new DateTime?[] { new DateTime(2073, 5, 6), null }, dao.listaPorIdUM(B + 2).OrderBy(x => x.Diametro).Select(x => x.Ff_mum));
 
             Vista.Borrar(T, "Idum", B, B + 99);
         }
