@@ -34,9 +34,9 @@ namespace DAO.Tests.Medusa.Vistas
             Vista.Borrar(P, "Id_Oc", B, B + 99);
             Vista.Insertar(T, Fila(B + 1, B, B + 50, "T7400-A"), Fila(B + 2, null, B + 50, "T7400-B"), Fila(B + 3, B, B + 51, "T7400-C"));
             Vista.Insertar(P,
-                new { Idoc = B + 50, Idedo = 14, Estado = "Jal", Idacuifero = 1401, Nom_Acui = "Atemajac", Id_Oc = B + 50, IdPrestadora = B + 90 },
-                new { Idoc = B + 50, Idedo = 14, Estado = "Jal", Idacuifero = 1402, Nom_Acui = "Toluquilla", Id_Oc = B + 50, IdPrestadora = B + 90 },
-                new { Idoc = B + 51, Idedo = 16, Estado = "Mich", Idacuifero = 1601, Nom_Acui = "Morelia", Id_Oc = B + 51, IdPrestadora = B + 90 });
+                new { IdUM = B + 1, ID_Medidor = B + 21, IdOC = B + 50, IdEdo = 14, Estado = "Jal", IdAcuifero = 1401, Nom_Acui = "Atemajac", Id_Oc = B + 50, IdPrestadora = B + 90 },
+                new { IdUM = B + 2, ID_Medidor = B + 22, IdOC = B + 50, IdEdo = 14, Estado = "Jal", IdAcuifero = 1402, Nom_Acui = "Toluquilla", Id_Oc = B + 50, IdPrestadora = B + 90 },
+                new { IdUM = B + 3, ID_Medidor = B + 23, IdOC = B + 51, IdEdo = 16, Estado = "Mich", IdAcuifero = 1601, Nom_Acui = "Morelia", Id_Oc = B + 51, IdPrestadora = B + 90 });
 
             // Without a title the row is left out of lista and listaporIdOc, which lists every titled row.
             Assert.Equal(new[] { B + 1, B + 3 }, Ums(dao.lista()));
