@@ -828,23 +828,6 @@ CREATE TABLE [dbo].[v_VistaV188Detalle] (
 )
 GO
 
--- TEMPORARY copy, owned by issue 6 (as its branch defines it; DAOJV_VW_DATOSGENERALES_ACTIVOS reads idoc,
--- idEdo, EStado, idAcuifero and Nom_acui from it, filtered on IdPrestadora and ID_Oc)
-CREATE TABLE VW_DATOSGENERALES_ACTIVOSCONPRESTADORA (
-    IdUM INT NOT NULL,
-    ID_Medidor INT NOT NULL,
-    Serie_Medidor NVARCHAR(50) NULL,
-    IdPrestadora INT NULL,
-    ID_Oc INT NOT NULL,
-    IdOC INT NULL,
-    IdDl INT NULL,
-    IdEdo INT NULL,
-    Estado NVARCHAR(100) NULL,
-    IdAcuifero INT NULL,
-    Nom_Acui NVARCHAR(200) NULL
-)
-GO
-
 -- == Alarms, logs, searches, stored-procedure reports (issue 8) ==
 
 GO
