@@ -25,8 +25,8 @@ namespace DAO.Tests.Medusa.Medidores
         {
             dao.eliminarPorIdUM(U1);
             dao.eliminarPorIdUM(U2);
-            Bd.Sql("delete from VW_DATOSGENERALES_ACTIVOSconPrestadora where IdUM in (@p0, @p1)", U1, U2);
-            Bd.Sql("delete from Cat_Estatus where ID_Estatus in (@p0, @p1)", P1, P2);
+            Sql.Ejecuta("delete from VW_DATOSGENERALES_ACTIVOSconPrestadora where IdUM in (@p0, @p1)", U1, U2);
+            Sql.Ejecuta("delete from Cat_Estatus where ID_Estatus in (@p0, @p1)", P1, P2);
         }
 
         [Fact]
@@ -36,8 +36,8 @@ namespace DAO.Tests.Medusa.Medidores
             dao.agregar(M(U1, A, 2, P1, P1, 1));
             dao.agregar(M(U1, Bf, T, P1, P2, 1));
             dao.agregar(M(U2, C, 3, P2, P2, null));
-            Bd.Sql("insert into Cat_Estatus (ID_Estatus, Descripcion) values (@p0, 'Activo'), (@p1, 'Baja')", P1, P2);
-            Bd.Sql("insert into VW_DATOSGENERALES_ACTIVOSconPrestadora (IdUM, ID_Medidor, Serie_Medidor, ID_Oc) values (@p0, @p0, 'S1', @p0), (@p1, @p1, 'S2', @p0)", U1, U2);
+            Sql.Ejecuta("insert into Cat_Estatus (ID_Estatus, Descripcion) values (@p0, 'Activo'), (@p1, 'Baja')", P1, P2);
+            Sql.Ejecuta("insert into VW_DATOSGENERALES_ACTIVOSconPrestadora (IdUM, ID_Medidor, Serie_Medidor, ID_Oc) values (@p0, @p0, 'S1', @p0), (@p1, @p1, 'S2', @p0)", U1, U2);
             try
             {
                 Assert.Equal(new[] { A, C, Bf }, Fechas(dao.lista()));

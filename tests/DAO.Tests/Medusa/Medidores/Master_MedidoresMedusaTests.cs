@@ -23,9 +23,9 @@ namespace DAO.Tests.Medusa.Medidores
         private void Limpia()
         {
             for (int i = 1; i <= 5; i++) dao.eliminarPorID_Medidor(B + i);
-            Bd.Sql("delete from Master_UnidadMedicion where ID_Medidor in (@p0, @p1)", B + 3, B + 5);
-            Bd.Sql("delete from VW_DATOSGENERALES_ACTIVOSconPrestadora where ID_Oc = @p0", E);
-            Bd.Sql("delete from VW_Master_Medidores where ID_Estatus = @p0", E);
+            Sql.Ejecuta("delete from Master_UnidadMedicion where ID_Medidor in (@p0, @p1)", B + 3, B + 5);
+            Sql.Ejecuta("delete from VW_DATOSGENERALES_ACTIVOSconPrestadora where ID_Oc = @p0", E);
+            Sql.Ejecuta("delete from VW_Master_Medidores where ID_Estatus = @p0", E);
         }
 
         [Fact]
@@ -37,10 +37,10 @@ namespace DAO.Tests.Medusa.Medidores
             dao.agregar(M(B + 3, E, "MM6703"));
             dao.agregar(M(B + 4, 3, "MM6704"));
             dao.agregar(M(B + 5, E, "MM6701"));
-            Bd.Sql("insert into Master_UnidadMedicion (Id_UM, ID_Medidor, Id_Logs, FechaRegistro, FechaInicio, IdPrestadora) values (@p0, @p0, @p0, '2061-01-01', '2061-01-01', @p0), (@p1, @p1, @p1, '2061-01-01', '2061-01-01', @p1)", B + 3, B + 5);
-            Bd.Sql("insert into VW_DATOSGENERALES_ACTIVOSconPrestadora (IdUM, ID_Medidor, Serie_Medidor, IdPrestadora, ID_Oc, IdDl) values (@p1, @p1, 'MM6701', @p2, @p0, @p0), (@p3, @p3, 'MM6703', @p2, @p0, 1)", E, B + 1, P, B + 3);
-            Bd.Sql("insert into VW_Master_Medidores (ID_Medidor, Serie_Medidor, FechaInstalacion, Marca, Modelo, Estatus, IdPrestadora, ID_Estatus) values (@p1, 'MM6702', '2061-07-01', 'Marca', 'Modelo', 'Baja', @p2, @p0)", E, B + 2, P);
-            Bd.Sql("update Master_MedidoresMedusa set Marca = 'Marca', RazonSocial = 'Prestadora' where ID_Medidor = @p0", B + 2);
+            Sql.Ejecuta("insert into Master_UnidadMedicion (Id_UM, ID_Medidor, Id_Logs, FechaRegistro, FechaInicio, IdPrestadora) values (@p0, @p0, @p0, '2061-01-01', '2061-01-01', @p0), (@p1, @p1, @p1, '2061-01-01', '2061-01-01', @p1)", B + 3, B + 5);
+            Sql.Ejecuta("insert into VW_DATOSGENERALES_ACTIVOSconPrestadora (IdUM, ID_Medidor, Serie_Medidor, IdPrestadora, ID_Oc, IdDl) values (@p1, @p1, 'MM6701', @p2, @p0, @p0), (@p3, @p3, 'MM6703', @p2, @p0, 1)", E, B + 1, P, B + 3);
+            Sql.Ejecuta("insert into VW_Master_Medidores (ID_Medidor, Serie_Medidor, FechaInstalacion, Marca, Modelo, Estatus, IdPrestadora, ID_Estatus) values (@p1, 'MM6702', '2061-07-01', 'Marca', 'Modelo', 'Baja', @p2, @p0)", E, B + 2, P);
+            Sql.Ejecuta("update Master_MedidoresMedusa set Marca = 'Marca', RazonSocial = 'Prestadora' where ID_Medidor = @p0", B + 2);
             try
             {
                 Assert.Equal(new[] { B + 1, B + 2, B + 3, B + 4, B + 5 }, Ids(dao.lista(), x => x.Id_medidor));

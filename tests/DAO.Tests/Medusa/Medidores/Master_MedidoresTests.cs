@@ -23,8 +23,8 @@ namespace DAO.Tests.Medusa.Medidores
         private void Limpia()
         {
             for (int i = 1; i <= 6; i++) dao.eliminarPorID_Medidor(B + i);
-            Bd.Sql("delete from Master_UnidadMedicion where ID_Medidor in (@p0, @p1)", B + 3, B + 5);
-            Bd.Sql("delete from VW_DATOSGENERALES_ACTIVOSconPrestadora where ID_Oc = @p0", E);
+            Sql.Ejecuta("delete from Master_UnidadMedicion where ID_Medidor in (@p0, @p1)", B + 3, B + 5);
+            Sql.Ejecuta("delete from VW_DATOSGENERALES_ACTIVOSconPrestadora where ID_Oc = @p0", E);
         }
 
         [Fact]
@@ -36,8 +36,8 @@ namespace DAO.Tests.Medusa.Medidores
             dao.agregar(M(B + 3, E, "M6503", null));
             dao.agregar(M(B + 4, 3, "M6504", null));
             dao.agregar(M(B + 5, E, "M6501", null));
-            Bd.Sql("insert into Master_UnidadMedicion (Id_UM, ID_Medidor, Id_Logs, FechaRegistro, FechaInicio, IdPrestadora) values (@p0, @p0, @p0, '2061-01-01', '2061-01-01', @p0), (@p1, @p1, @p1, '2061-01-01', '2061-01-01', @p1)", B + 3, B + 5);
-            Bd.Sql("insert into VW_DATOSGENERALES_ACTIVOSconPrestadora (IdUM, ID_Medidor, Serie_Medidor, IdPrestadora, ID_Oc, IdDl) values (@p1, @p1, 'M6501', @p2, @p0, @p0), (@p3, @p3, 'M6503', null, @p0, 1)", E, B + 1, P, B + 3);
+            Sql.Ejecuta("insert into Master_UnidadMedicion (Id_UM, ID_Medidor, Id_Logs, FechaRegistro, FechaInicio, IdPrestadora) values (@p0, @p0, @p0, '2061-01-01', '2061-01-01', @p0), (@p1, @p1, @p1, '2061-01-01', '2061-01-01', @p1)", B + 3, B + 5);
+            Sql.Ejecuta("insert into VW_DATOSGENERALES_ACTIVOSconPrestadora (IdUM, ID_Medidor, Serie_Medidor, IdPrestadora, ID_Oc, IdDl) values (@p1, @p1, 'M6501', @p2, @p0, @p0), (@p3, @p3, 'M6503', null, @p0, 1)", E, B + 1, P, B + 3);
             try
             {
                 Assert.Equal(new[] { B + 1, B + 3, B + 4, B + 5 }, Ids(dao.lista(), x => x.Id_medidor));

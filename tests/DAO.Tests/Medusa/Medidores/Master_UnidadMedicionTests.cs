@@ -22,15 +22,15 @@ namespace DAO.Tests.Medusa.Medidores
 
         private static void LimpiaVista()
         {
-            Bd.Sql("delete from VW_MASTER_UNIDAD_MEDICION_PRESTADORA where IdPrestadora = @p0", P);
-            Bd.Sql("delete from Master_Aprovechamientos where IdPrestadora = @p0", P);
-            Bd.Sql("delete from Master_Instalaciones where IdPS = @p0", P);
+            Sql.Ejecuta("delete from VW_MASTER_UNIDAD_MEDICION_PRESTADORA where IdPrestadora = @p0", P);
+            Sql.Ejecuta("delete from Master_Aprovechamientos where IdPrestadora = @p0", P);
+            Sql.Ejecuta("delete from Master_Instalaciones where IdPS = @p0", P);
         }
 
         [Fact]
         public void AltaConIdentidadListasMaximosActualizacionesYBaja()
         {
-            Bd.Sql("delete from Master_UnidadMedicion where ID_Medidor between @p0 and @p1", B + 1, B + 9);
+            Sql.Ejecuta("delete from Master_UnidadMedicion where ID_Medidor between @p0 and @p1", B + 1, B + 9);
             dao.agregar(U(B + 1, null));
             dao.agregar(U(B + 2, new DateTime(2061, 5, 5)));
             dao.agregar(U(B + 3, null));
@@ -73,7 +73,7 @@ namespace DAO.Tests.Medusa.Medidores
             }
             finally
             {
-                Bd.Sql("delete from Master_UnidadMedicion where ID_Medidor between @p0 and @p1", B + 1, B + 9);
+                Sql.Ejecuta("delete from Master_UnidadMedicion where ID_Medidor between @p0 and @p1", B + 1, B + 9);
             }
         }
 
@@ -83,10 +83,10 @@ namespace DAO.Tests.Medusa.Medidores
             LimpiaVista();
             for (int i = 11; i <= 13; i++)
             {
-                Bd.Sql("insert into VW_MASTER_UNIDAD_MEDICION_PRESTADORA (IdUM, Id_UM, ID_Medidor, Medidor, Id_Logs, FechaInicio, IdPrestadora) values (@p0, @p0, @p0, @p1, @p0, '2061-01-02', @p2)", B + i, "S" + i, P);
+                Sql.Ejecuta("insert into VW_MASTER_UNIDAD_MEDICION_PRESTADORA (IdUM, Id_UM, ID_Medidor, Medidor, Id_Logs, FechaInicio, IdPrestadora) values (@p0, @p0, @p0, @p1, @p0, '2061-01-02', @p2)", B + i, "S" + i, P);
             }
-            Bd.Sql("insert into Master_Aprovechamientos (IdUM, FechaInicio, IdPrestadora) values (@p0, '2061-01-01', @p2), (@p1, '2061-01-01', @p2)", B + 11, B + 12, P);
-            Bd.Sql("insert into Master_Instalaciones (Id, IdUM, IdAprovechamiento, IdPS, Estatus, Fecha_Registro) values (@p0, @p0, @p0, @p1, 1, '2061-01-01')", B + 12, P);
+            Sql.Ejecuta("insert into Master_Aprovechamientos (IdUM, FechaInicio, IdPrestadora) values (@p0, '2061-01-01', @p2), (@p1, '2061-01-01', @p2)", B + 11, B + 12, P);
+            Sql.Ejecuta("insert into Master_Instalaciones (Id, IdUM, IdAprovechamiento, IdPS, Estatus, Fecha_Registro) values (@p0, @p0, @p0, @p1, 1, '2061-01-01')", B + 12, P);
             try
             {
                 Assert.Equal(new[] { B + 11, B + 12, B + 13 }, Ids(dao.listaTodasMasterUnidaddeMedicionPorIdPrestadora(P)));

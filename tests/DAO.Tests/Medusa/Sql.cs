@@ -1,9 +1,9 @@
 using System.Data.SqlClient;
 using DAO;
 
-namespace DAO.Tests.Medusa.Titulos
+namespace DAO.Tests.Medusa
 {
-    // One parameterized statement on MEDUSA (@p0, @p1, ...): rows of the view-tables, and cleanup.
+    // One parameterized statement on MEDUSA (@p0, @p1, ...): rows the DAOs only read, and cleanup.
     internal static class Sql
     {
         public static object Ejecuta(string sql, params object[] valores)
