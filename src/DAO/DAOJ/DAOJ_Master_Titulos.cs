@@ -16,7 +16,7 @@ namespace DAO.DAOJ
     /// class, FechaFin IS NULL marks a current title and a non-null FechaFin marks a historical
     /// one.
     /// </summary>
-    public class DAOJ_Master_Titulos
+    public class DAOJ_Master_Titulos : IDAOJ_Master_Titilos
     {
 
         /// <summary>
