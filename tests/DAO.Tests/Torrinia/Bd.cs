@@ -19,14 +19,6 @@ namespace DAO.Tests.Torrinia
             return Lista<global::Torrinia.DataBase.DTO.ParamDTO>(nomesEValores);
         }
 
-        private static List<P> Lista<P>(object[] nomesEValores) where P : global::ZenmeNix.DataBase.DTO.ParamDTO, new()
-        {
-            var lista = new List<P>();
-            for (int i = 0; i < nomesEValores.Length; i += 2)
-                lista.Add(new P { NomeParametro = (string)nomesEValores[i], ValorParametro = nomesEValores[i + 1] });
-            return lista;
-        }
-
         /// <summary>
         /// The call changes no row (a code that no row has, or another company's) and says so in Erro.
         /// </summary>

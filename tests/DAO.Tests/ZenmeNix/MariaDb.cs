@@ -24,9 +24,17 @@ namespace DAO.Tests.ZenmeNix
 
         public static List<ParamDTO> Params(params object[] nomesEValores)
         {
-            var lista = new List<ParamDTO>();
+            return Lista<ParamDTO>(nomesEValores);
+        }
+
+        /// <summary>
+        /// Name, value, name, value ... as parameters of the ZenmeNix, Sigee or Torrinia kind.
+        /// </summary>
+        public static List<P> Lista<P>(object[] nomesEValores) where P : ParamDTO, new()
+        {
+            var lista = new List<P>();
             for (int i = 0; i < nomesEValores.Length; i += 2)
-                lista.Add(new ParamDTO { NomeParametro = (string)nomesEValores[i], ValorParametro = nomesEValores[i + 1] });
+                lista.Add(new P { NomeParametro = (string)nomesEValores[i], ValorParametro = nomesEValores[i + 1] });
             return lista;
         }
 

@@ -33,13 +33,7 @@ namespace DAO.Tests.Medusa.Vistas
 
         public static void Borrar(string tabla, string columna, int desde, int hasta)
         {
-            using (SqlConnection cnx = new DataAccessManager().GetConnection1())
-            using (var cmd = new SqlCommand("delete from " + tabla + " where " + columna + " between @desde and @hasta", cnx))
-            {
-                cmd.Parameters.AddWithValue("@desde", desde);
-                cmd.Parameters.AddWithValue("@hasta", hasta);
-                cmd.ExecuteNonQuery();
-            }
+            Sql.Ejecuta("delete from " + tabla + " where " + columna + " between @p0 and @p1", desde, hasta);
         }
 
         /// <summary>The keys of a result that fall in this class's range, in the order returned.</summary>
