@@ -502,12 +502,7 @@ CREATE TABLE Master_MedidoresMedusa (
     IdPrestadora INT NULL,
     IdMarca INT NOT NULL,
     IdModelo INT NOT NULL,
-    Descripcion NVARCHAR(200) NULL,
-    -- read by listaVW_Master_MedidoresXIdPrestadora, which reads this table, not the view
-    Marca NVARCHAR(100) NULL,
-    Modelo NVARCHAR(100) NULL,
-    Estatus NVARCHAR(100) NULL,
-    RazonSocial NVARCHAR(200) NULL
+    Descripcion NVARCHAR(200) NULL
 )
 GO
 -- No file shows how this view is composed: a table with the columns the DAOs read and filter on.
@@ -518,6 +513,7 @@ CREATE TABLE VW_Master_Medidores (
     Marca NVARCHAR(100) NULL,
     Modelo NVARCHAR(100) NULL,
     Estatus NVARCHAR(100) NULL,
+    RazonSocial NVARCHAR(200) NULL,
     DiametroMedidor NVARCHAR(20) NULL,
     IdPrestadora INT NULL,
     ID_Estatus INT NOT NULL

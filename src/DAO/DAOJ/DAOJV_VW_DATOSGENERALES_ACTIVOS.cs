@@ -104,7 +104,7 @@ namespace DAO.DAOJ
 			List<MJV_VW_DATOSGENERALES_ACTIVOS> lista = new List<MJV_VW_DATOSGENERALES_ACTIVOS>();
 			MJV_VW_DATOSGENERALES_ACTIVOS item;
 			ValidaNullables vn = new ValidaNullables();
-			string querySelect = this.querySelectAllConIdTituloNoNulo ();
+			string querySelect = this.querySelectAllPorID_OC(IdOC) + " and IdTitulo is not null";
 			try
 			{
 

@@ -457,9 +457,9 @@ namespace DAO.DAOJ
         List<MJV_V_SeguimientoDeFallas> lista = new List<MJV_V_SeguimientoDeFallas>();
         ValidaNullables valida = new ValidaNullables();
         // The WHERE clause is appended as text to the output of querySelectAll. This only forms a
-        // valid statement while that output ends without its own WHERE or ORDER BY. The appended
-        // text holds filters only, so rows come back in the order the view returns them.
-        string query = querySelectAll()+" WHERE  MONTH(Fecha_Ap)="+month+" AND   YEAR(Fecha_Ap) ="+year;
+        // valid statement while that output ends without its own WHERE or ORDER BY. The rows are
+        // ordered by IdPrestadora.
+        string query = querySelectAll()+" WHERE  MONTH(Fecha_Ap)="+month+" AND   YEAR(Fecha_Ap) ="+year+" ORDER BY IdPrestadora";
 
         try
         {

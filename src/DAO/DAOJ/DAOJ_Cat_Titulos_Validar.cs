@@ -48,7 +48,7 @@ namespace DAO.DAOJ
                     // The Validacion column is stored in Titulo_Validar, the property this DAO
                     // searches by.
                     mj_MJ_Cat_Titulos_Validar.Titulo_Validar = paraNullables.stringd(reader, "Validacion");
-                    mj_MJ_Cat_Titulos_Validar.IdPrestadora = paraNullables.intd(reader, "IdPrestadora");
+                    mj_MJ_Cat_Titulos_Validar.IdPrestadora = paraNullables.intv(reader, "IdPrestadora");
 
                     MJ_Cat_Titulos_Validar_Lista.Add(mj_MJ_Cat_Titulos_Validar);
                 }
@@ -96,7 +96,7 @@ namespace DAO.DAOJ
                     mj_MJ_Cat_Titulos_Validar.Determinante = paraNullables.stringd(reader, "Determinante");
                     mj_MJ_Cat_Titulos_Validar.Titulo = paraNullables.stringd(reader, "Titulo");
                     mj_MJ_Cat_Titulos_Validar.Titulo_Validar = paraNullables.stringd(reader, "Validacion");
-                    mj_MJ_Cat_Titulos_Validar.IdPrestadora = paraNullables.intd(reader, "IdPrestadora");
+                    mj_MJ_Cat_Titulos_Validar.IdPrestadora = paraNullables.intv(reader, "IdPrestadora");
 
                 }
                 else

@@ -295,9 +295,8 @@ namespace DAO.DAOJ
         }
 
         /// <summary>
-        /// This overload reads Master_medidoresMedusa through
-        /// querySelectAllPorIdPrestadorayEstatus, not the view. RazonSocial, Marca, Modelo and
-        /// Estatus are therefore read from columns that this table has to supply.
+        /// This overload reads the view VW_Master_Medidores by provider and status, with RazonSocial,
+        /// Marca, Modelo and Estatus as names.
         /// </summary>
         public List<MJV_VW_Master_Medidores> listaVW_Master_MedidoresXIdPrestadora(int idPrestadora, int ID_estatus)
         {
@@ -305,7 +304,7 @@ namespace DAO.DAOJ
             List<MJV_VW_Master_Medidores> lista = new List<MJV_VW_Master_Medidores>();
             MJV_VW_Master_Medidores MJ_Medidores;
             ValidaNullables valida = new ValidaNullables();
-            String query = querySelectAllPorIdPrestadorayEstatus(idPrestadora, ID_estatus);
+            String query = new CreaQueryListaPorDosVariables().setQuery("[dbo].[VW_Master_Medidores]", "Idprestadora", idPrestadora, "ID_Estatus", ID_estatus);
             try
             {
                 DataTable dt = new DataTable();

@@ -8,6 +8,6 @@ namespace MODELS.ModelosJ
         public string Determinante { get; set; }
         public string Titulo { get; set; }
         public string Titulo_Validar { get; set; }
-        public int IdPrestadora { get; set; }
+        public int? IdPrestadora { get; set; }
     }
 }

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace DAO.Tests.Medusa.Catalogos
 {
-    /// <summary>Both DAOs of Catalogo_Titulos, in one class so that the unassigned rows of one never meet the other's reads.</summary>
+    /// <summary>Both DAOs of Catalogo_Titulos.</summary>
     public class CatalogoTitulosTests
     {
         [Fact]
@@ -40,9 +40,10 @@ namespace DAO.Tests.Medusa.Catalogos
             const string sql = "insert into Catalogo_Titulos (Idtitulo, Determinante, Titulo, Validacion, IdPrestadora) values (@i, @d, @t, @v, @p)";
             Catalogo.Sql(sql, ("@i", id), ("@d", "D1"), ("@t", "04MEX200"), ("@v", "VAL-A"), ("@p", prestadora));
             Catalogo.Sql(sql, ("@i", id + 1), ("@d", "D2"), ("@t", "04MEX201"), ("@v", "VAL-A"), ("@p", prestadora + 1));
+            Catalogo.Sql(sql, ("@i", id + 2), ("@d", "D3"), ("@t", "04MEX202"), ("@v", "VAL-C"), ("@p", DBNull.Value)); // not yet assigned
 
-            var mios = dao.lista().Where(t => t.Idtitulo == id || t.Idtitulo == id + 1).OrderBy(t => t.Idtitulo).ToList();
-            Assert.Equal(new[] { ("04MEX200", "VAL-A", prestadora), ("04MEX201", "VAL-A", prestadora + 1) }, mios.Select(t => (t.Titulo, t.Titulo_Validar, t.IdPrestadora)));
+            var mios = dao.lista().Where(t => t.Idtitulo >= id && t.Idtitulo <= id + 2).OrderBy(t => t.Idtitulo).ToList();
+            Assert.Equal(new[] { ("04MEX200", "VAL-A", (int?)prestadora), ("04MEX201", "VAL-A", prestadora + 1), ("04MEX202", "VAL-C", null) }, mios.Select(t => (t.Titulo, t.Titulo_Validar, t.IdPrestadora)));
             var uno = dao.obtenerTituloValidar("VAL-A", prestadora + 1);
             Assert.Equal((id + 1, "D2"), (uno.Idtitulo, uno.Determinante));
             Assert.Null(dao.obtenerTituloValidar("VAL-B", prestadora));
@@ -50,7 +51,7 @@ namespace DAO.Tests.Medusa.Catalogos
 
             Catalogo.Sql("update Catalogo_Titulos set IdPrestadora = @p where Idtitulo = @i", ("@p", prestadora), ("@i", id + 1));
             Assert.Null(dao.obtenerTituloValidar("VAL-A", prestadora)); // two rows match
-            Catalogo.Sql("delete from Catalogo_Titulos where Idtitulo in (@a, @b)", ("@a", id), ("@b", id + 1));
+            Catalogo.Sql("delete from Catalogo_Titulos where Idtitulo in (@a, @b, @c)", ("@a", id), ("@b", id + 1), ("@c", id + 2));
         }
     }
 }

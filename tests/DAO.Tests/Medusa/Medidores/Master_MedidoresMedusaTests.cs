@@ -39,8 +39,9 @@ namespace DAO.Tests.Medusa.Medidores
             dao.agregar(M(B + 5, E, "MM6701"));
             Sql.Ejecuta("insert into Master_UnidadMedicion (Id_UM, ID_Medidor, Id_Logs, FechaRegistro, FechaInicio, IdPrestadora) values (@p0, @p0, @p0, '2061-01-01', '2061-01-01', @p0), (@p1, @p1, @p1, '2061-01-01', '2061-01-01', @p1)", B + 3, B + 5);
             Sql.Ejecuta("insert into VW_DATOSGENERALES_ACTIVOSconPrestadora (IdUM, ID_Medidor, Serie_Medidor, IdPrestadora, ID_Oc, IdDl) values (@p1, @p1, 'MM6701', @p2, @p0, @p0), (@p3, @p3, 'MM6703', @p2, @p0, 1)", E, B + 1, P, B + 3);
-            Sql.Ejecuta("insert into VW_Master_Medidores (ID_Medidor, Serie_Medidor, FechaInstalacion, Marca, Modelo, Estatus, IdPrestadora, ID_Estatus) values (@p1, 'MM6702', '2061-07-01', 'Marca', 'Modelo', 'Baja', @p2, @p0)", E, B + 2, P);
-            Sql.Ejecuta("update Master_MedidoresMedusa set Marca = 'Marca', RazonSocial = 'Prestadora' where ID_Medidor = @p0", B + 2);
+            Sql.Ejecuta("insert into VW_Master_Medidores (ID_Medidor, Serie_Medidor, FechaInstalacion, Marca, Modelo, Estatus, RazonSocial, IdPrestadora, ID_Estatus) values "
+                + "(@p1, 'MM6702', '2061-07-01', 'Sensus', 'iPERL', 'Activo', 'Prestadora', @p2, @p0), (@p3, 'MM6701', '2061-07-02', 'Itron', 'Delta', 'Activo', 'Otra', @p2 + 1, @p0), "
+                + "(@p4, 'MM6701', '2061-07-03', 'Itron', 'Woltex', 'Activo', 'Prestadora', @p2, @p0)", E, B + 2, P, B + 4, B + 5);
             try
             {
                 Assert.Equal(new[] { B + 1, B + 2, B + 3, B + 4, B + 5 }, Ids(dao.lista(), x => x.Id_medidor));
@@ -56,14 +57,11 @@ namespace DAO.Tests.Medusa.Medidores
                 Assert.Equal(2, dao.listaPorID_Medidor(1, 2).Count);
                 Assert.True(dao.obtieneMaximo_IDMedidor("ignorado", "ignorada") >= B + 5);
 
-                MJV_VW_Master_Medidores vista = dao.listaVW_Master_Medidores(E).Single();
-                Assert.Equal(new DateTime(2061, 7, 1), vista.FechaAlta);
-                Assert.Equal("Baja", vista.Estatus);
-                MJV_VW_Master_Medidores propia = dao.listaVW_Master_MedidoresXIdPrestadora(P, E).Single(x => x.Id_medidor == B + 2);
-                Assert.Equal("Prestadora", propia.RazonSocial);
-                Assert.Equal("Marca", propia.Marca);
-                Assert.Null(propia.Modelo);
-                Assert.Equal(new DateTime(2061, 7, 1), propia.FechaAlta);
+                MJV_VW_Master_Medidores vista = dao.listaVW_Master_Medidores(E).Single(x => x.Id_medidor == B + 2);
+                Assert.Equal((new DateTime(2061, 7, 1), "Activo"), (vista.FechaAlta, vista.Estatus));
+                var propias = dao.listaVW_Master_MedidoresXIdPrestadora(P, E).Where(x => x.Id_medidor > B && x.Id_medidor < B + 10).OrderBy(x => x.Id_medidor);
+                Assert.Equal(new[] { (B + 2, "Prestadora", "Sensus", "iPERL", "Activo"), (B + 5, "Prestadora", "Itron", "Woltex", "Activo") },
+                    propias.Select(x => (x.Id_medidor, x.RazonSocial, x.Marca, x.Modelo, x.Estatus)));
 
                 Assert.Equal(B + 1, dao.obtenerPorSerie_Medidor("MM6701").Id_medidor);
                 Assert.Equal(B + 4, dao.obtenerPorSerie_MedidorEstatus3("MM6704").Id_medidor);

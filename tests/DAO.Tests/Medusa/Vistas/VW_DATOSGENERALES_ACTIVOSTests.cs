@@ -38,9 +38,10 @@ namespace DAO.Tests.Medusa.Vistas
                 new { IdUM = B + 2, ID_Medidor = B + 22, IdOC = B + 50, IdEdo = 14, Estado = "Jal", IdAcuifero = 1402, Nom_Acui = "Toluquilla", Id_Oc = B + 50, IdPrestadora = B + 90 },
                 new { IdUM = B + 3, ID_Medidor = B + 23, IdOC = B + 51, IdEdo = 16, Estado = "Mich", IdAcuifero = 1601, Nom_Acui = "Morelia", Id_Oc = B + 51, IdPrestadora = B + 90 });
 
-            // Without a title the row is left out of lista and listaporIdOc, which lists every titled row.
+            // Without a title the row is left out of lista and listaporIdOc, which lists the titled rows of one office.
             Assert.Equal(new[] { B + 1, B + 3 }, Ums(dao.lista()));
-            Assert.Equal(new[] { B + 1, B + 3 }, Ums(dao.listaporIdOc(B + 50)));
+            Assert.Equal(new[] { B + 1 }, Ums(dao.listaporIdOc(B + 50)));
+            Assert.Equal(new[] { B + 3 }, Ums(dao.listaporIdOc(B + 51)));
             Assert.Equal(new[] { B + 1, B + 2 }, Ums(dao.listaPorIdOc(B + 50)));
             Assert.Equal(new[] { B + 3 }, Ums(dao.listaPorIddl(B + 61)));
             Assert.Equal(new[] { B + 1, B + 2 }, Ums(dao.listaPorIdPrestadora(B + 70)));
