@@ -5,7 +5,7 @@
 CREATE TABLE usuario (
     CodUsu INT AUTO_INCREMENT PRIMARY KEY,
     LoginUsu VARCHAR(60),
-    SenhaUsu VARCHAR(60),
+    SenhaUsu VARCHAR(60) BINARY,
     CodPerfil INT,
     DtHrInclusaoUsu DATETIME,
     FlagAtivoUsu INT,

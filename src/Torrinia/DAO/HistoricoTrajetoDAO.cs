@@ -105,10 +105,7 @@ namespace Torrinia.DAO
             // The 1 = 1 condition lets every later condition begin with AND. The commented-out
             // subquery has no effect on the query.
             queryString.Append("WHERE 1 = 1 /*DtHrHistorico IN (SELECT MAX(DtHrHistorico) FROM historicolocalizacao b WHERE a.CodUsu = b.CodUsu)*/ AND a.CodEmpr = @CodEmpr ");
-            // This keeps rows whose timestamp equals the most recent timestamp of any user in the
-            // company, not only that row's own user. A row of user A can pass because its time
-            // matches user B's maximum.
-            queryString.Append("AND DtHrHistorico IN (SELECT MAX(DtHrHistorico) FROM historicolocalizacao WHERE CodEmpr = @CodEmpr GROUP BY CodUsu) ");
+            queryString.Append("AND DtHrHistorico IN (SELECT MAX(DtHrHistorico) FROM historicolocalizacao b WHERE CodEmpr = @CodEmpr AND a.CodUsu = b.CodUsu) ");
             // GROUP BY CodUsu with columns that are not aggregated relies on the database
             // accepting them and picking a row per user. The row chosen within each group is not
             // guaranteed.

@@ -91,7 +91,7 @@ namespace DAO.Tests.Torrinia
             var (bia, biaUsu) = Funcionario(907, "Bia");
             Executar("INSERT INTO historicolocalizacao(Latitude, Longitude, Bateria, DtHrHistorico, CodEmpr, CodUsu, Endereco) VALUES"
                 + $"('-1', '-2', '90', '2024-09-01 08:00:00', 907, {anaUsu}, 'Rua 1'), ('-3', '-4', '80', '2024-09-01 09:00:00', 907, {anaUsu}, 'Rua 2'),"
-                + $"('-5', '-6', '70', '2024-09-01 08:30:00', 907, {biaUsu}, 'Rua 3')");
+                + $"('-5', '-6', '70', '2024-09-01 08:00:00', 907, {biaUsu}, 'Rua 3')"); // Bia's latest is Ana's earlier time
             var dao = new HistoricoTrajetoDAO();
 
             var dia = T("@CodEmpr", 907, "@CodUsu", anaUsu, "@DataInicial", new DateTime(2024, 9, 1), "@DataFinal", new DateTime(2024, 9, 1, 23, 59, 59));
@@ -136,10 +136,10 @@ namespace DAO.Tests.Torrinia
                 "@LogradouroPadraoFim", "Rua F", "@LatitudeLogFim", "3", "@LongitudeLogFim", "4", "@CodUsu", bia, "@CodEmpr", 916), conf = new SConf { CodEmpr = 916 });
             Assert.Null(conf.Erro);
             dao.AlterarSenha(S("@SenhaUsu", "s3", "@CodUsu", ana), new SConf());
-            // A login gives its user and company; a wrong password, none.
+            // A login gives its user and company; a password that differs in case, none.
             dao.ValidarLoginUsuario(S("@LoginUsu", "sig16ana", "@SenhaUsu", "s3"), conf = new SConf());
             Assert.Equal((ana, 916), (conf.CodUsu, conf.CodEmpr));
-            dao.ValidarLoginUsuario(S("@LoginUsu", "sig16ana", "@SenhaUsu", "s1"), conf = new SConf());
+            dao.ValidarLoginUsuario(S("@LoginUsu", "sig16ana", "@SenhaUsu", "S3"), conf = new SConf());
             Assert.Equal((0, 0), (conf.CodUsu, conf.CodEmpr));
 
             dao.DeletarUsuario(S("@CodUsu", ana, "@CodEmpr", 916), new SConf { CodEmpr = 916 });

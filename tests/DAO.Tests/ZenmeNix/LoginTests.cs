@@ -23,7 +23,7 @@ namespace DAO.Tests.ZenmeNix
             var dao = new LoginDAO();
             LoginDTO login = dao.ValidarLogin(Params("@Usuario", "zen8ana", "@Senha", "s1"), Conf());
             Assert.Equal((ana, 3), (login.CodUsuario, login.Perfil));
-            Assert.Equal(0, dao.ValidarLogin(Params("@Usuario", "zen8ana", "@Senha", "s2"), Conf()).CodUsuario);
+            Assert.Equal(0, dao.ValidarLogin(Params("@Usuario", "zen8ana", "@Senha", "S1"), Conf()).CodUsuario);
 
             dao.RetornarDadosFuncionarioPorLogin(Params("@CodUsu", ana), Conf(), ref login);
             Assert.Equal((801, func), (login.Empresa, login.CodFunc));
