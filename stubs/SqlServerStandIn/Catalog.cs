@@ -170,8 +170,19 @@ class Catalog
                     if (id.Success) identity[Bare(TSql.Translate(Regex.Match(s, @"^CREATE\s+TABLE\s+([\[\]""\w\.]+)", I).Groups[1].Value, this, TSql.Rules))] = id.Groups[1].Value.Trim('[', ']', '"');
                 }
                 results.Add(Query(s, vars));
+                if (schema && Regex.IsMatch(s, @"^CREATE\s+TABLE\b", I)) CanonDates(Bare(Regex.Match(s, @"^CREATE\s+TABLE\s+([\[\]""\w\.]+)", I).Groups[1].Value));
             }
         }
+    }
+
+    // A date column keeps its values in TSql's one text form, however they were written, as SQL Server converts them.
+    void CanonDates(string table)
+    {
+        var sets = Query("PRAGMA table_info(\"" + table + "\")", null, false).Rows.Where(r => Regex.IsMatch((string)r[2], @"^(DATETIME2?|SMALLDATETIME|DATE)\b", I))
+            .Select(r => "\"" + r[1] + "\" = coalesce(tsql_datetime(\"" + r[1] + "\"), \"" + r[1] + "\")").ToList();
+        if (sets.Count == 0) return;
+        foreach (string ev in new[] { "INSERT", "UPDATE" })
+            Query("CREATE TRIGGER \"" + table + "_" + ev + "\" AFTER " + ev + " ON \"" + table + "\" BEGIN UPDATE \"" + table + "\" SET " + string.Join(", ", sets) + " WHERE rowid = NEW.rowid; END", null, false);
     }
 
     object Scalar(string expr, Dictionary<string, object> vars)
@@ -244,7 +255,7 @@ class Catalog
             case double or float or decimal: raw.sqlite3_bind_double(s, i, Convert.ToDouble(v)); break;
             case DateTime d: raw.sqlite3_bind_text(s, i, TSql.Canon(d)); break;
             case byte[] a: raw.sqlite3_bind_blob(s, i, a); break;
-            default: raw.sqlite3_bind_text(s, i, TSql.Canon(Convert.ToString(v, CultureInfo.InvariantCulture))); break;
+            default: raw.sqlite3_bind_text(s, i, Convert.ToString(v, CultureInfo.InvariantCulture)); break;
         }
     }
 

@@ -17,12 +17,11 @@ static class TSql
     {
         R(@"\[?(\w+)\]?\.\[?dbo\]?\.", (m, c) => c.Use(m.Groups[1].Value)),                // [aspnetdb].[dbo].[X]: another catalog, attached
         R(@"(\[dbo\]|\bdbo)\s*\.", ""),                                                      // [dbo].[X], dbo.X
-        R(@"\bN'", "'"),                                                                     // N'...'
-        R(@"'(\d{4}-\d{2}-\d{2}(?:[ T]\d{2}:\d{2}(?::\d{2}(?:\.\d{1,7})?)?)?|\d{1,2}/\d{1,2}/\d{4}(?: \d{1,2}:\d{2}:\d{2}(?: [AP]M)?)?)'",
-            (m, c) => "'" + Canon(m.Groups[1].Value) + "'"),                                 // date literals -> one text form
+        R(@"'(?:[^']|'')*'|\bN(?=')", (m, c) => m.Length == 1 ? "" : m.Value),                // N'...': the prefix goes, a literal's text stays
         R(@"'(true|false)'", (m, c) => m.Groups[1].Value.ToLowerInvariant() == "true" ? "1" : "0"), // 'True' into a BIT
         R(@"\bISNULL\s*\(", "IFNULL("),
-        R(@"\b(DATEADD|DATEDIFF|DATEPART)\s*\(\s*(\w+)\s*,", "$1('$2',"),                     // the date part as text
+        R(@"\bDATEADD\s*\(\s*(\w+)\s*,(?<a>(?:[^()']|'[^']*'|\((?<d>)|\)(?<-d>))*?)(?(d)(?!))\)", "(dateadd('$1',${a}) COLLATE tsql_date)"), // a date: compares with date text as a date
+        R(@"\b(DATEDIFF|DATEPART)\s*\(\s*(\w+)\s*,", "$1('$2',"),                             // the date part as text
         R(@"\bCAST\s*\((?<e>(?:[^()]|\((?<d>)|\)(?<-d>))*?)(?(d)(?!))\s+AS\s+(?<t>\w+)(?:\s*\([^()]*\))?\s*\)", (m, c) => Cast(m.Groups["e"].Value, m.Groups["t"].Value)),
         R(@"\bSCOPE_IDENTITY\s*\(\s*\)|@@IDENTITY", "last_insert_rowid()"),
         R(@"\bSELECT(\s+DISTINCT)?\s+TOP\s*\(?\s*(\d+)\s*\)?(?<rest>(?:[^()']|'[^']*'|\((?<d>)|\)(?<-d>))*)(?(d)(?!))", "SELECT$1 ${rest} LIMIT $2"),
@@ -39,6 +38,7 @@ static class TSql
         R(@"\b(NON)?CLUSTERED\b", ""),
         R(@"\(\s*MAX\s*\)", ""),
         R(@"DEFAULT\s*\(*\s*GETDATE\s*\(\s*\)\s*\)*", "DEFAULT (strftime('%Y-%m-%d %H:%M:%f','now','localtime'))"),
+        R(@"(?<=[\w\]""]\s+)(DATETIME2?|SMALLDATETIME|DATE)\b(?!\s+COLLATE)", "$1 COLLATE tsql_date"), // a date column compares with date text as a date
     };
 
     public static string Translate(string sql, Catalog cat, List<(Regex, Func<Match, Catalog, string>)> rules)
@@ -59,8 +59,8 @@ static class TSql
     {
         switch (type.ToLowerInvariant())
         {
-            case "date": return "tsql_date(" + e + ")";
-            case "datetime": case "datetime2": case "smalldatetime": return "tsql_datetime(" + e + ")";
+            case "date": return "(tsql_date(" + e + ") COLLATE tsql_date)";
+            case "datetime": case "datetime2": case "smalldatetime": return "(tsql_datetime(" + e + ") COLLATE tsql_date)";
             case "int": case "integer": case "bigint": case "smallint": case "tinyint": case "bit": return "CAST(" + e + " AS INTEGER)";
             case "decimal": case "numeric": case "float": case "real": case "money": return "CAST(" + e + " AS REAL)";
             default: return "CAST(" + e + " AS TEXT)";
@@ -79,6 +79,7 @@ static class TSql
         c.CreateFunction("dateadd", (string part, object n, object d) => Date(d) is DateTime x && n != null ? Canon(Add(part, Convert.ToInt64(n), x)) : null);
         c.CreateFunction("datediff", (string part, object a, object b) => Date(a) is DateTime x && Date(b) is DateTime y ? Diff(part, x, y) : (long?)null);
         c.CreateFunction("datepart", (string part, object d) => Date(d) is DateTime x ? Part(part, x) : (long?)null);
+        c.CreateCollation("tsql_date", (a, b) => string.CompareOrdinal(Canon(a), Canon(b)));
         c.CreateFunction("charindex", (string find, string s) => find == null || s == null ? (long?)null : s.IndexOf(find, StringComparison.OrdinalIgnoreCase) + 1);
     }
 
@@ -114,7 +115,7 @@ static class TSql
         _ => d.Day,
     };
 
-    // DATETIME values are kept as text in one form, so that they compare and sort as SQL Server's do.
+    // DATETIME values are kept as text in one form (Catalog's triggers), so that they compare and sort as SQL Server's do.
     public const string Format = "yyyy-MM-dd HH:mm:ss.fff";
     static readonly Regex DateLike = new(@"^(\d{4}-\d{2}-\d{2}(?:[ T]\d{2}:\d{2}(?::\d{2}(?:\.\d{1,7})?)?)?|\d{1,2}/\d{1,2}/\d{4}(?: \d{1,2}:\d{2}:\d{2}(?: [AP]M)?)?)$");
 

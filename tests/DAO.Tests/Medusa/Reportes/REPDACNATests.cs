@@ -29,11 +29,13 @@ namespace DAO.Tests.Medusa.Reportes
             Bd.RunRepda(sub, "RPCNA1", "POZO", "A", 1500.25m);
             Bd.RunRepda(sup, "RPCNA1", "PRESA", "H", 80m);
             Bd.RunRepda(sup, "RPCNA2", "RIO", "M", null);
+            Bd.RunRepda(sub, "RPCNA2", "NORIA", "N", 5m);
 
             List<MJ_REPDA_DORLEZO> l = new DAOJ_REPDACNA().ListaRepdaDORLEZO().Where(x => x.Determinante.StartsWith("RPCNA"))
                 .OrderBy(x => x.Determinante).ThenBy(x => x.Tipoaprovechamiento).ToList();
 
-            Assert.Equal(new[] { ("RPCNA1", "POZO", "AGRICOLA", (decimal?)1500.25m), ("RPCNA1", "PRESA", "PÚBLICO URBANO", 80m), ("RPCNA2", "RIO", "NO DEFINIDO", null) },
+            Assert.Equal(new[] { ("RPCNA1", "POZO", "AGRICOLA", (decimal?)1500.25m), ("RPCNA1", "PRESA", "PÚBLICO URBANO", 80m),
+                ("RPCNA2", "NORIA", "AMBIENTAL O PARA CONSERVACION ECOLÓGICA", 5m), ("RPCNA2", "RIO", "NO DEFINIDO", null) },
                 l.Select(x => (x.Determinante, x.Tipoaprovechamiento, x.Descripcion_uso_destino, x.Volumen_ext)));
             Assert.Equal(("02SON100", "Ana", 26, "SONORA", 30, "HERMOSILLO"), (l[0].Titulo, l[0].Titular, l[0].NoEstado, l[0].Estado, l[0].NoMunicipio, l[0].Municipio));
         }

@@ -16,13 +16,14 @@ namespace DAO.Tests.Medusa.Reportes
         [Fact]
         public void AddsReadsPagesUpdatesAndDeletesRecords()
         {
-            dao.agregar(new MJ_REPDA { Unico = B + 1, Titulo = "RP-T1", Titular = "Ana", Rfc = "AAA010101AAA", Estado = "Sonora", Lat_g = "29", Long_s = "10.5", Serie = "S-1", Foto_med = "m.jpg" });
-            dao.agregar(new MJ_REPDA { Unico = B + 2, Titulo = "RP-T2", Titular = "O'Neil" });
+            dao.agregar(new MJ_REPDA { Unico = B + 1, Titulo = "RP-T1", Titular = "Ana", Rfc = "AAA010101AAA", Estado = "Sonora", Lat_g = "29", Long_s = "10.5", Serie = "S-1", Foto_med = "m.jpg", Cegado = "N", Fecha_ced = "2031-01-15" });
+            dao.agregar(new MJ_REPDA { Unico = B + 2, Titulo = "RP-T2", Titular = "O'Neil", Fecha_ced = "1/2/2031" });
 
             MJ_REPDA a = dao.obtenerPorUNICO(B + 1);
             Assert.Equal(("RP-T1", "Ana", "AAA010101AAA", "Sonora", "29", "10.5", "S-1", "m.jpg"), (a.Titulo, a.Titular, a.Rfc, a.Estado, a.Lat_g, a.Long_s, a.Serie, a.Foto_med));
+            Assert.Equal(("N", "2031-01-15"), (a.Cegado, a.Fecha_ced));
             MJ_REPDA b = Assert.Single(dao.listaPorUNICO(B + 2));
-            Assert.Equal("O'Neil", b.Titular);
+            Assert.Equal(("O'Neil", "1/2/2031"), (b.Titular, b.Fecha_ced));
             Assert.True(b.Rfc == null && b.Foto_med == null);
             Assert.Equal(2, dao.lista().Count(x => x.Unico > B && x.Unico < B + 99));
             int antes = dao.lista().Count(x => x.Unico < B + 1);
