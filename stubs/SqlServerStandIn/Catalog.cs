@@ -162,15 +162,16 @@ class Catalog
             }
             else
             {
-                string s = st;
+                string s = st, table = null;
                 if (schema && Regex.IsMatch(s, @"^CREATE\s+TABLE\b", I))
                 {
                     s = TSql.Translate(s, this, TSql.SchemaRules);
+                    table = Bare(TSql.Translate(Regex.Match(s, @"^CREATE\s+TABLE\s+([\[\]""\w\.]+)", I).Groups[1].Value, this, TSql.Rules));
                     var id = Regex.Match(s, @"([\[\]""\w]+)\s+INTEGER PRIMARY KEY AUTOINCREMENT");
-                    if (id.Success) identity[Bare(TSql.Translate(Regex.Match(s, @"^CREATE\s+TABLE\s+([\[\]""\w\.]+)", I).Groups[1].Value, this, TSql.Rules))] = id.Groups[1].Value.Trim('[', ']', '"');
+                    if (id.Success) identity[table] = id.Groups[1].Value.Trim('[', ']', '"');
                 }
                 results.Add(Query(s, vars));
-                if (schema && Regex.IsMatch(s, @"^CREATE\s+TABLE\b", I)) CanonDates(Bare(Regex.Match(s, @"^CREATE\s+TABLE\s+([\[\]""\w\.]+)", I).Groups[1].Value));
+                if (table != null) CanonDates(table);
             }
         }
     }
