@@ -75,11 +75,17 @@ namespace Dao
         }
         public void ExecuteNonQueryInsert(SqlCommand cmd)
         {
-            AbrirConnection();
-            cmd.CommandType = CommandType.Text;
-            cmd.Connection = _SqlConnection;
-            cmd.ExecuteNonQuery();
-            CerrarConnection();
+            try
+            {
+                AbrirConnection();
+                cmd.CommandType = CommandType.Text;
+                cmd.Connection = _SqlConnection;
+                cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                CerrarConnection();
+            }
         }
 
 
