@@ -199,9 +199,8 @@ namespace DAO.DAOJ
         }
 
         /// <summary>
-        /// MAX over an empty table yields a single row holding NULL. Convert.ToInt32 then throws
-        /// InvalidCastException on DBNull instead of returning 0, so callers must handle an empty
-        /// table.
+        /// MAX over an empty table yields a single row holding NULL. That DBNull is read as 0, so
+        /// an empty table returns 0.
         /// </summary>
         public int maximoIdEvento()
         {
@@ -221,7 +220,7 @@ namespace DAO.DAOJ
                 DataRow row = dtmaximoEvento.Rows[0];
 
                 // The column name must match the alias "MaxEvento" used in querymaximoIdEvento.
-                maxEvento = Convert.ToInt32(dtmaximoEvento.Rows[0]["MaxEvento"]);
+                maxEvento = row["MaxEvento"] == DBNull.Value ? 0 : Convert.ToInt32(row["MaxEvento"]);
             }
             catch
             {
