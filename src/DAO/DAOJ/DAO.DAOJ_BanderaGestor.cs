@@ -306,8 +306,7 @@ namespace DAO.DAOJ
         }
         
         /// <summary>
-        /// On an empty table MAX returns NULL, and Convert.ToInt32 throws on DBNull instead of
-        /// yielding 0.
+        /// On an empty table MAX returns NULL, and the DBNull value is read as 0.
         /// </summary>
         public int maximoIdBandera()
         {
@@ -327,7 +326,7 @@ namespace DAO.DAOJ
                 DataRow row = dtmaximoBandera.Rows[0];
 
                 // Reads the alias MaxBandera defined in queryMaximoIdBandera.
-                maxBandera = Convert.ToInt32(dtmaximoBandera.Rows[0]["MaxBandera"]);
+                maxBandera = row["MaxBandera"] == DBNull.Value ? 0 : Convert.ToInt32(row["MaxBandera"]);
             }
             catch
             {
