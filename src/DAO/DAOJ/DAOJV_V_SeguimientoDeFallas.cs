@@ -517,9 +517,9 @@ namespace DAO.DAOJ
         MJV_V_SeguimientoDeFallas obj;
         List<MJV_V_SeguimientoDeFallas> lista = new List<MJV_V_SeguimientoDeFallas>();
         ValidaNullables valida = new ValidaNullables();
-        // The int? value is converted to text by string concatenation, so the statement contains
-        // its decimal digits after "IDDL= ".
-        string query = querySelectAll() + " WHERE  MONTH(Fecha_Ap)=" + month + " AND   YEAR(Fecha_Ap) =" + year+ " AND IDDL= "+IDDL;
+        // A non-null int? value is converted to text by string concatenation, so the statement
+        // contains its decimal digits after "IDDL= ". A null value is matched with IS NULL.
+        string query = querySelectAll() + " WHERE  MONTH(Fecha_Ap)=" + month + " AND   YEAR(Fecha_Ap) =" + year+ (IDDL.HasValue ? " AND IDDL= "+IDDL : " AND IDDL IS NULL");
 
         try
         {

@@ -55,6 +55,7 @@ namespace DAO.Tests.Medusa.Vistas
             Assert.Equal(new[] { B + 1, B + 2, B + 2 }, Logs(dao.listaPorFechaOrdenadaPorPrestadora(new DateTime(2084, 3, 28))));
             Assert.Equal(new[] { B + 1, B + 2 }, Logs(dao.listaPorFechaOrdenadaPorIdDL(new DateTime(2084, 3, 1), B + 60)).OrderBy(x => x));
             Assert.Equal(new[] { B + 3 }, Logs(dao.listaPorFechaOrdenadaPorIdDL(new DateTime(2084, 4, 1), B + 61)));
+            Assert.Equal(new[] { B + 2 }, Logs(dao.listaPorFechaOrdenadaPorIdDL(new DateTime(2084, 3, 1), null)));
             Assert.Equal(new[] { B + 2 }, Logs(dao.listaPorFechaOrdenadaPorIdOC(new DateTime(2084, 3, 1), B + 51)));
             Assert.Empty(Logs(dao.listaPorFechaOrdenadaPorIdOC(new DateTime(2085, 3, 1), B + 51)));
             Vista.Borrar(T, "Id_Logs", B, B + 99);
