@@ -147,6 +147,7 @@ namespace DAO.DAOJ
                     DataRow row = dt.Rows[0];
                     catmodelo.IdModelo = validaNullables.intd(row, "Id_Modelo");
                     catmodelo.Descripcion = validaNullables.stringd(row, "Descripcion");
+                    catmodelo.IdMarca = validaNullables.intd(row, "Id_Marca");
                 }
                 else if (resultadosEncontrados > 1)
                 {

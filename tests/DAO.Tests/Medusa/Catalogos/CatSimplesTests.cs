@@ -73,7 +73,8 @@ namespace DAO.Tests.Medusa.Catalogos
             var mios = modelos.listaXidMarca(marca);
             Assert.Equal(new[] { "iPerl" + u, "Meistream" + u }, mios.OrderBy(m => m.IdModelo).Select(m => m.Descripcion));
             Assert.Equal(2, modelos.lista().Count(m => m.Descripcion?.EndsWith(u) == true));
-            Assert.Equal("iPerl" + u, modelos.obtenerModeloporIdModelo(mios.Min(m => m.IdModelo)).Descripcion);
+            var primero = modelos.obtenerModeloporIdModelo(mios.Min(m => m.IdModelo));
+            Assert.Equal(("iPerl" + u, marca), (primero.Descripcion, primero.IdMarca));
             var otro = mios.OrderBy(m => m.IdModelo).Last();
             otro.IdMarca = mias[1].IdMarca;
             modelos.actualizar(otro);
