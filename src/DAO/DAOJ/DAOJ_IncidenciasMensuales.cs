@@ -12,7 +12,6 @@ namespace DAO.DAOJ
     {
         public List<MJ_IncidenciasMensual> lista(String fecha,int limiteDias)
         {
-            SqlConnection conexion = new DataAccessManager().GetConnection1();
             List<MJ_IncidenciasMensual> incidencias = new List<MJ_IncidenciasMensual>();
             MJ_IncidenciasMensual incidencia;
             DataTable dt = new DataTable();
@@ -54,7 +53,6 @@ namespace DAO.DAOJ
 
       public List<MJ_IncidenciasMensual> listaxIdPrestadora(String fecha, int limiteDias, int IdPrestadora)
       {
-        SqlConnection conexion = new DataAccessManager().GetConnection1();
         List<MJ_IncidenciasMensual> incidencias = new List<MJ_IncidenciasMensual>();
         MJ_IncidenciasMensual incidencia;
         DataTable dt = new DataTable();
