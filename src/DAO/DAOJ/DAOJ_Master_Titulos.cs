@@ -1674,7 +1674,7 @@ namespace DAO.DAOJ
                 adapter.Fill(dt);
                 int cantidad = dt.Rows.Count;
 
-                if (dt != null && cantidad == 1)
+                if (dt != null && cantidad == 1 && dt.Rows[0].ItemArray[0] != DBNull.Value)
                 {
                     // ItemArray[0] is the single MaximoIdTitulo column. Its value is parsed back
                     // from its text form.
