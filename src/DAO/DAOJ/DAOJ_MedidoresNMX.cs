@@ -41,6 +41,7 @@ namespace DAO.DAOJ
             }
             catch 
             {
+                throw;
             }
             finally
             {
@@ -59,6 +60,7 @@ namespace DAO.DAOJ
             }
             catch 
             {
+                throw;
             }
             finally
             {
