@@ -131,7 +131,7 @@ static class TSql
             case long n: return new DateTime(1900, 1, 1).AddDays(n);            // SQL Server: a number is days since 1900-01-01
             case double x: return new DateTime(1900, 1, 1).AddDays(x);
             case string s:
-                if (DateTime.TryParseExact(s, new[] { Format, "yyyy-MM-dd HH:mm:ss", "yyyy-MM-dd HH:mm", "yyyy-MM-dd", "yyyy-MM-ddTHH:mm:ss", "yyyy-MM-ddTHH:mm:ss.FFFFFFF" }, CultureInfo.InvariantCulture, DateTimeStyles.None, out var e)) return e;
+                if (DateTime.TryParseExact(s, new[] { Format, "yyyy-MM-dd HH:mm:ss", "yyyy-MM-dd HH:mm", "yyyy-MM-dd", "yyyyMMdd", "yyyy-MM-ddTHH:mm:ss", "yyyy-MM-ddTHH:mm:ss.FFFFFFF" }, CultureInfo.InvariantCulture, DateTimeStyles.None, out var e)) return e;
                 return DateTime.TryParse(s, CultureInfo.InvariantCulture, DateTimeStyles.None, out var f) ? f : null;
             default: return null;
         }

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 
 namespace DAO.DAOJ
 {
@@ -14,8 +15,8 @@ namespace DAO.DAOJ
     {
         private MJS_SP_RESUMEN_LECTURAS MResumenLecturas = new MJS_SP_RESUMEN_LECTURAS();
         /// <summary>
-        /// The date is sent as text in the current culture's short format, so how SQL Server reads
-        /// it depends on the server's language and date settings.
+        /// The date is sent as text in the unseparated yyyyMMdd format, which SQL Server reads the
+        /// same way under any language or date setting.
         /// </summary>
         public List<MJS_SP_RESUMEN_LECTURAS> ListaResumenLecturas(string idmedidor, DateTime date)
         {
@@ -32,7 +33,7 @@ namespace DAO.DAOJ
                 int d = date.Day;
                 int y = date.Year;
                 int m = date.Month;
-                string fechaConsulta = date.ToShortDateString();
+                string fechaConsulta = date.ToString("yyyyMMdd", CultureInfo.InvariantCulture);
 
                 try
                 {
