@@ -13,7 +13,7 @@ namespace Dao.General
             cmd.Parameters.Add(GetParameter("@PIN_Domicilio_suc", System.Data.SqlDbType.NVarChar, 1, System.Data.ParameterDirection.Input, pBusqueda.Domicilio_suc));
             cmd.Parameters.Add(GetParameter("@PIN_Deleg_suc", System.Data.SqlDbType.NVarChar, 5, System.Data.ParameterDirection.Input, pBusqueda.Deleg_suc));
             cmd.Parameters.Add(GetParameter("@PIN_Zona_suc", System.Data.SqlDbType.NVarChar, 50, System.Data.ParameterDirection.Input, pBusqueda.Zona_suc));
-            cmd.Parameters.Add(GetParameter("@PIN_Cp_suc", System.Data.SqlDbType.NVarChar, 1, System.Data.ParameterDirection.Input, pBusqueda.Cp_suc));
+            cmd.Parameters.Add(GetParameter("@PIN_Cp_suc", System.Data.SqlDbType.NVarChar, 50, System.Data.ParameterDirection.Input, pBusqueda.Cp_suc));
             cmd.Parameters.Add(GetParameter("@PIN_Edo_suc", System.Data.SqlDbType.NVarChar, 5, System.Data.ParameterDirection.Input, pBusqueda.Edo_suc));
             cmd.Parameters.Add(GetParameter("@PIN_Tel1_suc", System.Data.SqlDbType.NVarChar, 50, System.Data.ParameterDirection.Input, pBusqueda.Tel1_suc));
             cmd.Parameters.Add(GetParameter("@PIN_Tel2_suc", System.Data.SqlDbType.NVarChar, 1, System.Data.ParameterDirection.Input, pBusqueda.Tel2_suc));
