@@ -117,10 +117,10 @@ namespace DAO.SIGEE
                 tarefa.CodCli = Convert.ToInt32(dr["CodCli"]);
                 tarefa.FlagFinalizadaTarefa = Convert.ToInt32(dr["FlagFinalizadaTarefa"]);
                 tarefa.DtHrCadTarefa = Convert.ToDateTime(dr["DtHrCadTarefa"]);
-                // Check-in and check-out times are converted without a NULL check, so a task not
-                // yet checked in or out makes listing throw.
-                tarefa.DtHrCheckIn = Convert.ToDateTime(dr["DtHrCheckIn"]);
-                tarefa.DtHrCheckOut = Convert.ToDateTime(dr["DtHrCheckOut"]);
+                // Check-in and check-out times of a task not yet checked in or out become
+                // DateTime.MinValue.
+                tarefa.DtHrCheckIn = (!dr["DtHrCheckIn"].Equals(DBNull.Value)) ? Convert.ToDateTime(dr["DtHrCheckIn"]) : DateTime.MinValue;
+                tarefa.DtHrCheckOut = (!dr["DtHrCheckOut"].Equals(DBNull.Value)) ? Convert.ToDateTime(dr["DtHrCheckOut"]) : DateTime.MinValue;
                 tarefa.DescricaoServico = Convert.ToString(dr["DescricaoServico"]);
                 tarefa.Observacoes = Convert.ToString(dr["Observacoes"]);
                 tarefa.CodFunc = Convert.ToInt32(dr["CodFunc"]);                

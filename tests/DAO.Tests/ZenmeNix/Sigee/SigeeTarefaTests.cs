@@ -33,6 +33,10 @@ namespace DAO.Tests.ZenmeNix.Sigee
             Assert.Equal(new[] { "Revisar", "Instalar" }, doFunc.Select(t => t.DescricaoTarefa));
             Assert.Equal(ultima, doFunc[0].CodTarefa);
             Assert.Equal(3, dao.Listar(new TarefaDTO { CodEmpr = 823 }).Count);
+            // A task not yet checked in or out lists with DateTime.MinValue.
+            Executar("UPDATE tarefa SET DtHrCheckIn = NULL, DtHrCheckOut = NULL WHERE CodEmpr = 823 AND CodFunc = 2");
+            TarefaDTO outro = Assert.Single(dao.Listar(new TarefaDTO { CodEmpr = 823, CodFunc = 2 }));
+            Assert.Equal((DateTime.MinValue, DateTime.MinValue), (outro.DtHrCheckIn, outro.DtHrCheckOut));
 
             var atualizacao = Params("@DtHrCheckIn", new DateTime(2024, 7, 2, 8, 0, 0), "@DtHrCheckOut", new DateTime(2024, 7, 2, 9, 0, 0), "@FlagFinalizadaTarefa", 1,
                 "@LatitudeCheckIn", -23.5, "@LongitudeCheckIn", -46.6, "@LatitudeCheckOut", -23.6, "@LongitudeCheckOut", -46.7, "@Distancia", 12.5,
