@@ -17,7 +17,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
         }
         public string setQuery(string baseDeDatos, string nombreDeVariable, char valor)
         {
-            return "Delete from " + baseDeDatos + " where " + nombreDeVariable + " = " + valor;
+            return "Delete from " + baseDeDatos + " where " + nombreDeVariable + " ='" + valor.ToString().Replace("'", "''") + "'";
         }
         public string setQuery(string baseDeDatos, string nombreDeVariable, float valor)
         {
@@ -29,7 +29,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
         }
         public string setQuery(string baseDeDatos, string nombreDeVariable, DateTime valor)
         {
-            return "Delete from " + baseDeDatos + " where " + nombreDeVariable + " = " + valor;
+            return "Delete from " + baseDeDatos + " where " + nombreDeVariable + " = '" + valor.ToString("yyyy-MM-dd HH:mm:ss") + "'";
         }
 
     }
