@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace DAO.StandardServices.ParaBaseDeDatos
 {
@@ -132,8 +133,8 @@ namespace DAO.StandardServices.ParaBaseDeDatos
         public string setFloat(string nombreCampo, float valor, bool ultimaLinea, bool esIdentidad = false)
         {
             if (esIdentidad == true) return "";
-            else if (ultimaLinea == true) return valor + "";
-            else return valor + ", ";
+            else if (ultimaLinea == true) return valor.ToString(CultureInfo.InvariantCulture) + "";
+            else return valor.ToString(CultureInfo.InvariantCulture) + ", ";
         }
         public string setFloat(string nombreCampo, float? valor, bool ultimaLinea, bool esIdentidad = false)
         {
@@ -142,8 +143,8 @@ namespace DAO.StandardServices.ParaBaseDeDatos
             else if (valor != null)
             {
                 if (ultimaLinea == true)
-                    return valor + "";
-                else return valor + ", ";
+                    return valor.Value.ToString(CultureInfo.InvariantCulture) + "";
+                else return valor.Value.ToString(CultureInfo.InvariantCulture) + ", ";
             }
             else
             {
@@ -156,8 +157,8 @@ namespace DAO.StandardServices.ParaBaseDeDatos
         public string setDecimal(string nombreCampo, decimal valor, bool ultimaLinea, bool esIdentidad = false)
         {
             if (esIdentidad == true) return "";
-            else if (ultimaLinea == true) return valor + "";
-            else return valor + ", ";
+            else if (ultimaLinea == true) return valor.ToString(CultureInfo.InvariantCulture) + "";
+            else return valor.ToString(CultureInfo.InvariantCulture) + ", ";
         }
         public string setDecimal(string nombreCampo, decimal? valor, bool ultimaLinea, bool esIdentidad = false)
         {
@@ -166,8 +167,8 @@ namespace DAO.StandardServices.ParaBaseDeDatos
             else if (valor != null)
             {
                 if (ultimaLinea == true)
-                    return valor + "";
-                else return valor + ", ";
+                    return valor.Value.ToString(CultureInfo.InvariantCulture) + "";
+                else return valor.Value.ToString(CultureInfo.InvariantCulture) + ", ";
             }
             else
             {
