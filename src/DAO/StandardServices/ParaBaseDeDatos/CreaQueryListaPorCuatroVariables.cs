@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace DAO.StandardServices.ParaBaseDeDatos
 {
@@ -22,7 +23,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
         }
         public string setQuery(string tabla, string nombreVar1, double var1, string nombreVar2, double var2, string nombreVar3, double var3, string variableFecha, DateTime fecha)
         {
-            return "select * from " + tabla + " where " + nombreVar1 + "=" + var1 + " AND " + nombreVar2 + "=" + var2 + " AND " + nombreVar3 + "=" + var3 + " AND  CAST(" + variableFecha + " AS DATE)='" + fecha.ToString("yyyy-MM-dd") + "'";
+            return "select * from " + tabla + " where " + nombreVar1 + "=" + var1.ToString(CultureInfo.InvariantCulture) + " AND " + nombreVar2 + "=" + var2.ToString(CultureInfo.InvariantCulture) + " AND " + nombreVar3 + "=" + var3.ToString(CultureInfo.InvariantCulture) + " AND  CAST(" + variableFecha + " AS DATE)='" + fecha.ToString("yyyy-MM-dd") + "'";
         }
 
 
