@@ -12,7 +12,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
         }
         public string setQuery(string baseDeDatos, string nombreDeVariable, decimal variable)
         {
-            return "Select * from " + baseDeDatos + " where " + nombreDeVariable + " = " + variable;
+            return "Select * from " + baseDeDatos + " where " + nombreDeVariable + " = " + variable.ToString(System.Globalization.CultureInfo.InvariantCulture);
         }
         public string setQuery(string baseDeDatos, string nombreDeVariable, char variable)
         {
@@ -24,7 +24,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
         }
         public string setQuery(string baseDeDatos, string nombreDeVariable, System.DateTime variable)
         {
-            return "Select * from " + baseDeDatos + " where " + nombreDeVariable + " = '" + variable + "'";
+            return "Select * from " + baseDeDatos + " where " + nombreDeVariable + " = '" + variable.ToString("yyyy-MM-ddTHH:mm:ss.fff", System.Globalization.CultureInfo.InvariantCulture) + "'";
         }
     }
 }
