@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Globalization;
 
 namespace DAO.StandardServices.ParaBaseDeDatos
 {
@@ -36,7 +37,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
             l.Add(nombreDeVariable + " = '" + valor.ToString("yyyy-MM-dd HH:mm:ss") + "'");
         }
         public void AND(string nombreDeVariable, double valor) {
-            l.Add(nombreDeVariable + " = " + valor);
+            l.Add(nombreDeVariable + " = " + valor.ToString(CultureInfo.InvariantCulture));
         }
 
         public string setQuery() {
