@@ -52,7 +52,7 @@ namespace DAO.Tests.Helpers
             lista.AND("Nom", "x");
             Assert.Equal("Select * from T where Id = 1 AND Nom = 'x'", lista.setQuery());
 
-            Assert.Equal("Select * from T where Id is null AND F Between cast('2020-01-01' as date) and cast('2020-01-31' as date)",
+            Assert.Equal("Select * from T where Id is null AND cast(F as date) Between cast('2020-01-01' as date) and cast('2020-01-31' as date)",
                 new CreaQueryPorValiableEntreDosFechas().setQueryNull("T", "Id", null, "F", new DateTime(2020, 1, 1), new DateTime(2020, 1, 31)));
         }
 
