@@ -49,7 +49,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
         }
         public string setQuery(string tabla, string nombreVariable, decimal valor)
         {
-            return "Select * From " + tabla + " where " + nombreVariable + " = " + valor +"";
+            return "Select * From " + tabla + " where " + nombreVariable + " = " + valor.ToString(System.Globalization.CultureInfo.InvariantCulture) +"";
         }
         public string setQuery(string tabla, string nombreVariable, char valor)
         {
