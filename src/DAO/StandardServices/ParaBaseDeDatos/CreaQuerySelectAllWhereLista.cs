@@ -27,7 +27,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
             l.Add(" where " + nombreDeVariable + " = '" + Escapa(valor) + "'");
         }
         public void where(string nombreDeVariable, double valor) {
-            l.Add(" where " + nombreDeVariable + " = " + valor);
+            l.Add(" where " + nombreDeVariable + " = " + valor.ToString(System.Globalization.CultureInfo.InvariantCulture));
         }
         public void where(string nombreDeVariable, DateTime valor)
         {
