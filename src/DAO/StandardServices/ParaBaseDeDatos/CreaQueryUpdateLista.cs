@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 
 namespace DAO.StandardServices.ParaBaseDeDatos
@@ -138,18 +139,18 @@ namespace DAO.StandardServices.ParaBaseDeDatos
         public string setFloat(string nombreDeVariable, float valor, bool ultimaLinea, bool esIdentidad = false)
         {
             if (esIdentidad) return "";
-            // The number is formatted with the current culture, so a culture using a comma decimal
-            // separator writes 1,5 where 1.5 is meant.
-            if (ultimaLinea == true) return nombreDeVariable + " = " + valor;
-            return nombreDeVariable + " = " + valor + ", ";
+            // The number is formatted with the invariant culture, so 1.5 is always written with a
+            // dot as the decimal separator.
+            if (ultimaLinea == true) return nombreDeVariable + " = " + valor.ToString(CultureInfo.InvariantCulture);
+            return nombreDeVariable + " = " + valor.ToString(CultureInfo.InvariantCulture) + ", ";
         }
         public string setFloat(string nombreDeVariable, float? valor, bool ultimaLinea, bool esIdentidad = false)
         {
             if (esIdentidad) return "";
             if (valor != null)
             {
-                if (ultimaLinea == true) return nombreDeVariable + " = " + valor;
-                return nombreDeVariable + " = " + valor + ", ";
+                if (ultimaLinea == true) return nombreDeVariable + " = " + valor.Value.ToString(CultureInfo.InvariantCulture);
+                return nombreDeVariable + " = " + valor.Value.ToString(CultureInfo.InvariantCulture) + ", ";
             }
             else
             {
@@ -160,16 +161,16 @@ namespace DAO.StandardServices.ParaBaseDeDatos
         public string setDecimal(string nombreDeVariable, decimal valor, bool ultimaLinea, bool esIdentidad = false)
         {
             if (esIdentidad) return "";
-            if (ultimaLinea == true) return nombreDeVariable + " = " + valor;
-            return nombreDeVariable + " = " + valor + ", ";
+            if (ultimaLinea == true) return nombreDeVariable + " = " + valor.ToString(CultureInfo.InvariantCulture);
+            return nombreDeVariable + " = " + valor.ToString(CultureInfo.InvariantCulture) + ", ";
         }
         public string setDecimal(string nombreDeVariable, decimal? valor, bool ultimaLinea, bool esIdentidad = false)
         {
             if (esIdentidad) return "";
             if (valor != null)
             {
-                if (ultimaLinea == true) return nombreDeVariable + " = " + valor;
-                return nombreDeVariable + " = " + valor + ", ";
+                if (ultimaLinea == true) return nombreDeVariable + " = " + valor.Value.ToString(CultureInfo.InvariantCulture);
+                return nombreDeVariable + " = " + valor.Value.ToString(CultureInfo.InvariantCulture) + ", ";
             }
             else
             {
@@ -180,16 +181,16 @@ namespace DAO.StandardServices.ParaBaseDeDatos
         public string setDouble(string nombreDeVariable, double valor, bool ultimaLinea, bool esIdentidad = false)
         {
             if (esIdentidad) return "";
-            if (ultimaLinea == true) return nombreDeVariable + " = " + valor;
-            return nombreDeVariable + " = " + valor + ", ";
+            if (ultimaLinea == true) return nombreDeVariable + " = " + valor.ToString(CultureInfo.InvariantCulture);
+            return nombreDeVariable + " = " + valor.ToString(CultureInfo.InvariantCulture) + ", ";
         }
         public string setDouble(string nombreDeVariable, double? valor, bool ultimaLinea, bool esIdentidad = false)
         {
             if (esIdentidad) return "";
             if (valor != null)
             {
-                if (ultimaLinea == true) return nombreDeVariable + " = " + valor;
-                return nombreDeVariable + " = " + valor + ", ";
+                if (ultimaLinea == true) return nombreDeVariable + " = " + valor.Value.ToString(CultureInfo.InvariantCulture);
+                return nombreDeVariable + " = " + valor.Value.ToString(CultureInfo.InvariantCulture) + ", ";
             }
             else
             {
