@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 
 namespace DAO.StandardServices.ParaBaseDeDatos
@@ -29,15 +30,15 @@ namespace DAO.StandardServices.ParaBaseDeDatos
         }
         public void variableValor(string nombreVariable, decimal value)
         {
-            l.Add(nombreVariable + " = " + value);
+            l.Add(nombreVariable + " = " + value.ToString(CultureInfo.InvariantCulture));
         }
         public void variableValor(string nombreVariable, double value)
         {
-            l.Add(nombreVariable + " = " + value);
+            l.Add(nombreVariable + " = " + value.ToString(CultureInfo.InvariantCulture));
         }
         public void variableValor(string nombreVariable, float value)
         {
-            l.Add(nombreVariable + " = " + value);
+            l.Add(nombreVariable + " = " + value.ToString(CultureInfo.InvariantCulture));
         }
         public void variableValor(string nombreVariable, bool value)
         {
