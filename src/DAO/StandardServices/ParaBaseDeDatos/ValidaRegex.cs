@@ -115,7 +115,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
             generalSQLInjection(value);
             if (value != null)
             {
-                string pattern = @"[a-z A-Z 0-9]";
+                string pattern = @"^[a-z A-Z 0-9]+$";
                 Regex reg = new Regex(pattern);
 
                 if (!reg.IsMatch(value))
@@ -128,7 +128,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
         /// <param name="value"></param>
         public void enterosPositivos(int value)
         {
-            string pattern = @"[0-9]";
+            string pattern = @"^[0-9]+$";
             Regex reg = new Regex(pattern);
             if (!reg.IsMatch(value.ToString()))
                 sb.Append(value.ToString() + " ");
@@ -166,7 +166,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
             generalSQLInjection(value);
             if (value != null)
             {
-                string pattern = @"[0-9]";
+                string pattern = @"^[0-9]+$";
                 Regex reg = new Regex(pattern);
                 if (!reg.IsMatch(value))
                     sb.Append(value.ToString() + " ");
@@ -182,7 +182,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
             generalSQLInjection(value);
             if (value != null)
             {
-                string pattern = @"(\-)(\d)+";
+                string pattern = @"^(\-)(\d)+$";
                 Regex reg = new Regex(pattern);
                 if (!reg.IsMatch(value))
                     sb.Append(value.ToString() + " ");
@@ -197,7 +197,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
             generalSQLInjection(value);
             if (value != null)
             {
-                string pattern = @"(\-)?(\d)+";
+                string pattern = @"^(\-)?(\d)+$";
                 Regex reg = new Regex(pattern);
 
                 if (!reg.IsMatch(value))
@@ -262,7 +262,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
             generalSQLInjection(value);
             if (value != null)
             {
-                string pattern = @"[0-9]((\.)?[0-9])?";
+                string pattern = @"^\-[0-9]((\.)?[0-9])?";
                 Regex reg = new Regex(pattern);
                 if (!reg.IsMatch(value))
                     sb.Append(value.ToString() + " ");
@@ -277,7 +277,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
             generalSQLInjection(value);
             if (value != null)
             {
-                string pattern = @"[0-9]((\.)?[0-9])?";
+                string pattern = @"^(\-)?[0-9]+((\.)[0-9]+)?$";
                 Regex reg = new Regex(pattern);
                 if (!reg.IsMatch(value))
                     sb.Append(value.ToString() + " ");
@@ -289,7 +289,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
         /// <param name="value"></param>
         public void flotantePositivos(float value)
         {
-            string pattern = @"[0-9]((\.)?[0-9])?";
+            string pattern = @"^[0-9]((\.)?[0-9])?";
             Regex reg = new Regex(pattern);
             if (!reg.IsMatch(value.ToString()))
                 sb.Append(value.ToString() + " ");
@@ -333,7 +333,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
         /// <param name="value"></param>
         public void flotanteNegativos(double value)
         {
-            string pattern = @"[0-9]((\.)?[0-9])?";
+            string pattern = @"^\-[0-9]((\.)?[0-9])?";
             Regex reg = new Regex(pattern);
             if (!reg.IsMatch(value.ToString()))
                 sb.Append(value.ToString() + " ");
@@ -409,7 +409,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
         {
             if (value.HasValue)
             {
-                string pattern = @"[0-9]";
+                string pattern = @"^[0-9]+$";
                 Regex reg = new Regex(pattern);
                 if (!reg.IsMatch(value.ToString()))
                     sb.Append(value.ToString() + " ");
