@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace DAO.StandardServices.ParaBaseDeDatos
 {
@@ -20,7 +21,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
         /// <returns></returns>
         public string valor(DateTime value)
         {
-            return "'" + value + "'";
+            return "'" + value.ToString("yyyy-MM-dd'T'HH:mm:ss.fff", CultureInfo.InvariantCulture) + "'";
         }
         /// <summary>
         /// conwvierte enteros a formato SQL
@@ -38,7 +39,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
         /// <returns></returns>
         public string valor(decimal value)
         {
-            return value.ToString();
+            return value.ToString(CultureInfo.InvariantCulture);
         }
         /// <summary>
         /// conwvierte flotantes a formato SQL
@@ -47,7 +48,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
         /// <returns></returns>
         public string valor(float value)
         {
-            return value.ToString();
+            return value.ToString(CultureInfo.InvariantCulture);
         }
         /// <summary>
         /// conwvierte bolleano a formato SQL
