@@ -96,6 +96,8 @@ namespace Torrinia.DAO
                             CgcCpfCli = dr["CGCCPFCli"].ToString(),
                             Tel1Cli = dr["Tel1Cli"].ToString(),
                             LogrEnd = dr["LogrEnd"].ToString(),
+                            ComplEnd = dr["ComplEnd"].ToString(),
+                            NumEnd = dr["NumEnd"].ToString(),
                             BairroEnd = dr["BairroEnd"].ToString(),
                             CidadeEnd = dr["CidadeEnd"].ToString(),
                             CodUf = dr["CodUF"].ToString(),

@@ -16,7 +16,7 @@ namespace DAO.Tests.Torrinia
     {
         private static List<SP> Cliente(string nome, int func)
         {
-            return S("@CGCCPFCli", "cpf", "@RazaoCli", nome + " Ltda", "@NReduzCli", nome, "@IECli", "ie", "@Tel1Cli", "tel", "@LogrEnd", "Rua", "@ComplEnd", "", "@NumEnd", "5",
+            return S("@CGCCPFCli", "cpf", "@RazaoCli", nome + " Ltda", "@NReduzCli", nome, "@IECli", "ie", "@Tel1Cli", "tel", "@LogrEnd", "Rua", "@ComplEnd", "ap", "@NumEnd", "5",
                 "@BairroEnd", "Vila", "@CidadeEnd", "Santos", "@CodUF", "SP", "@CEP", "cep", "@FlagAtivoCli", 1, "@DtHrCadCli", new DateTime(2024, 6, 7), "@CodEmpr", 904,
                 "@LatitudeEnd", "-23.9", "@LongitudeEnd", "-46.3", "@CodFunc", func, "@Email", nome + "@x");
         }
@@ -32,8 +32,8 @@ namespace DAO.Tests.Torrinia
             var todos = dao.RetornarTodosCliente(S("@CodEmpr", 904), new SConf());
             Assert.Equal(new[] { "Alfa", "Beta" }, todos.Select(c => c.NReduzCli));
             var alfa = todos[0];
-            Assert.Equal(("Alfa Ltda", "ie", "cpf", "tel", "Rua", "Vila", "Santos", "SP", "cep", 1, new DateTime(2024, 6, 7)),
-                (alfa.RazaoCli, alfa.IeCli, alfa.CgcCpfCli, alfa.Tel1Cli, alfa.LogrEnd, alfa.BairroEnd, alfa.CidadeEnd, alfa.CodUf, alfa.Cep, alfa.FlagAtivoCli, alfa.DtHrCadCli));
+            Assert.Equal(("Alfa Ltda", "ie", "cpf", "tel", "Rua", "ap", "5", "Vila", "Santos", "SP", "cep", 1, new DateTime(2024, 6, 7)),
+                (alfa.RazaoCli, alfa.IeCli, alfa.CgcCpfCli, alfa.Tel1Cli, alfa.LogrEnd, alfa.ComplEnd, alfa.NumEnd, alfa.BairroEnd, alfa.CidadeEnd, alfa.CodUf, alfa.Cep, alfa.FlagAtivoCli, alfa.DtHrCadCli));
             Assert.Equal(("-23.9", "-46.3", 8, 904, "Alfa@x"), (alfa.LatitudeEnd, alfa.LongitudeEnd, alfa.Funcionario.CodFunc, alfa.CodEmpr, alfa.Email));
             int beta = todos[1].CodCli;
             Assert.Equal("Beta", Assert.Single(dao.RetornarTodosCliente(S("@CodEmpr", 904, "@CodCli", beta), new SConf { CodCli = beta })).NReduzCli);
