@@ -94,9 +94,8 @@ namespace Torrinia.DAO
 
                         email.ServidorSmtp = dr["ServidorSmtp"].ToString();
                         // Porta, CodEmprMatriz, QtdUsers and PrecoPadraoKm go through Convert on
-                        // their string form, so a NULL column (empty string) makes the conversion
-                        // throw and fails the whole listing.
-                        email.Porta = Convert.ToInt32(dr["Porta"].ToString());
+                        // their string form; a NULL column reads as 0.
+                        email.Porta = dr.IsNull("Porta") ? 0 : Convert.ToInt32(dr["Porta"].ToString());
                         // Only the exact text "1" maps to true; any other stored value, including
                         // NULL, reads as false.
                         email.HabilitaSsl = dr["HabilitaSsl"].ToString().Equals("1") ? true : false;
@@ -120,10 +119,10 @@ namespace Torrinia.DAO
                             EmailEmpr = dr["EmailEmpr"].ToString(),
                             FlagAtivoEmpr = Convert.ToInt32(dr["FlagAtivoEmpr"].ToString()),
                             FlagMatriz = Convert.ToInt32(dr["FlagMatriz"].ToString()),
-                            CodEmprMatriz = Convert.ToInt32(dr["CodEmprMatriz"].ToString()),
-                            QtdUsers = Convert.ToInt32(dr["QtdUsers"].ToString()),
+                            CodEmprMatriz = dr.IsNull("CodEmprMatriz") ? 0 : Convert.ToInt32(dr["CodEmprMatriz"].ToString()),
+                            QtdUsers = dr.IsNull("QtdUsers") ? 0 : Convert.ToInt32(dr["QtdUsers"].ToString()),
                             DtHrCadEmpr = Convert.ToDateTime(dr["DtHrCadEmpr"].ToString()),
-                            PrecoPadraoKm = Convert.ToDouble(dr["PrecoPadraoKm"].ToString()),
+                            PrecoPadraoKm = dr.IsNull("PrecoPadraoKm") ? 0 : Convert.ToDouble(dr["PrecoPadraoKm"].ToString()),
                             Email = email
                         });
                     }

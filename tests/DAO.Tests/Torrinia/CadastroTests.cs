@@ -49,7 +49,7 @@ namespace DAO.Tests.Torrinia
         [Fact]
         public void EmpresaDAO_InsereFiltraAlteraEDesativa()
         {
-            Executar("DELETE FROM empresa WHERE CodEmprMatriz = 905");
+            Executar("DELETE FROM empresa WHERE CodEmprMatriz = 905 OR RazaoEmpr = 'Matriz 905'");
             var dao = new EmpresaDAO();
             dao.InserirEmpresa(Empresa("Beta 905", 0, 0), new SConf());
             dao.InserirEmpresa(Empresa("Alfa 905", 1, 1), new SConf());
@@ -71,6 +71,10 @@ namespace DAO.Tests.Torrinia
             Assert.Equal((alfa.CodEmpr, "Gama 905", 0, false), (gama.CodEmpr, gama.RazaoEmpr, gama.FlagMatriz, gama.Email.HabilitaSsl));
             EmpresaDTO inativa = Assert.Single(dao.SelecionarEmpresas(S("@CodEmpr", beta.CodEmpr), new SConf { HasCodEmpr = true }));
             Assert.Equal(("Beta 905", 0), (inativa.RazaoEmpr, inativa.FlagAtivoEmpr));
+            // A head office without SMTP setup, quantity or price lists with zeros.
+            int matriz = Executar("INSERT INTO empresa(RazaoEmpr, FlagAtivoEmpr, FlagMatriz, DtHrCadEmpr) VALUES('Matriz 905', 1, 1, '2024-01-01'); SELECT LAST_INSERT_ID()");
+            EmpresaDTO semSmtp = Assert.Single(dao.SelecionarEmpresas(S("@CodEmpr", matriz), new SConf { HasCodEmpr = true }));
+            Assert.Equal((0, 0, 0.0, 0), (semSmtp.CodEmprMatriz, semSmtp.QtdUsers, semSmtp.PrecoPadraoKm, semSmtp.Email.Porta));
         }
 
         [Fact]
