@@ -175,7 +175,7 @@ namespace Torrinia.DAO
                         usuarioDTO.LongitudeLogIni = drFunc["LogitudeLogIni"].ToString();
                         usuarioDTO.LatitudeEnd = drFunc["LatitudeEnd"].ToString();
                         usuarioDTO.LongitudeEnd = drFunc["LongitudeEnd"].ToString();
-                        usuarioDTO.PorcentagemBateria = Convert.ToDouble(drFunc["PorcentagemBateria"]);
+                        usuarioDTO.PorcentagemBateria = drFunc["PorcentagemBateria"] == DBNull.Value ? 0 : Convert.ToDouble(drFunc["PorcentagemBateria"]);
                         usuarioDTO.DtHrUltimaAtualizacao = drFunc["DtHrUtimaAtualizacao"].ToString().Equals("") ? DateTime.MinValue : Convert.ToDateTime(drFunc["DtHrUtimaAtualizacao"]);
                         usuarioDTO.Perfil = new PerfilDTO()
                         {
