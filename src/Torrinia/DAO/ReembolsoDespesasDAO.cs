@@ -82,7 +82,7 @@ namespace Torrinia.DAO
             
             if (configuracaoDTO.HasCodReembolso)
             {
-                query.Append("AND rd.CodReembolsoDespesa = @CodReembolso ");
+                query.Append("AND rd.CodReembolso = @CodReembolso ");
             }
 
             if (configuracaoDTO.HasCodFunc)

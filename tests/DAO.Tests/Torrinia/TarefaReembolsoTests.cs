@@ -83,8 +83,8 @@ namespace DAO.Tests.Torrinia
             int ana = Funcionario(910, "Ana").Func, bia = Funcionario(910, "Bia").Func;
             var dao = new ReembolsoDespesasDAO();
             var conf = new TConf();
-            foreach (var (func, hora, valor) in new[] { (ana, 8, 10.5), (ana, 18, 20.0), (bia, 9, 30.0) })
-                dao.InserirReembolsoDespesa(T("@CodReembolso", 77, "@CodDespesa", km, "@DtHrCadReembolsoDespesa", new DateTime(2024, 12, 3, hora, 0, 0), "@ValorDespesa", valor,
+            foreach (var (func, hora, valor, reembolso) in new[] { (ana, 8, 10.5, 78), (ana, 18, 20.0, 77), (bia, 9, 30.0, 77) })
+                dao.InserirReembolsoDespesa(T("@CodReembolso", reembolso, "@CodDespesa", km, "@DtHrCadReembolsoDespesa", new DateTime(2024, 12, 3, hora, 0, 0), "@ValorDespesa", valor,
                     "@CodEmpr", 910, "@CodFunc", func, "@Observacao", "viagem", "@FlagAutorizado", 0, "@QtdKm", 20.5, "@Pago", 1, "@LogAcoes", "criada"), conf);
             List<ReembolsoDespesaDTO> Listar(TConf filtro, params object[] p) => dao.RetornarReembolsoDespesas(T(new object[] { "@CodEmpr", 910 }.Concat(p).ToArray()), filtro);
 
@@ -95,7 +95,7 @@ namespace DAO.Tests.Torrinia
                 d0.TipoDespesa.NomeDespesa, d0.Funcionario.CodFunc, d0.DtHrCadReembolsoDespesa, d0.CodEmpr, d0.Observacao, d0.FlagAutorizado, d0.QtdKm, d0.Pago, d0.LogAcoes));
             Assert.Equal(2, Listar(new TConf { HasCodFunc = true }, "@CodFunc", ana).Count);
             Assert.Equal("Bia", Assert.Single(Listar(new TConf { HasManyFunc = true, ListParameters = new List<string> { "0", bia.ToString() } })).Funcionario.NomeFunc);
-            Assert.Equal(10.5, Assert.Single(Listar(new TConf { HasCodReembolso = true }, "@CodReembolso", todas[2].CodReembolsoDespesa)).ValorDespesa);
+            Assert.Equal(10.5, Assert.Single(Listar(new TConf { HasCodReembolso = true }, "@CodReembolso", 78)).ValorDespesa);
 
             // The mileage expenses of an employee in a day.
             var dia = T("@CodFunc", ana, "@CodDespesa", km, "@DataInicial", new DateTime(2024, 12, 3), "@DataFinal", new DateTime(2024, 12, 3, 23, 59, 59));
