@@ -308,6 +308,9 @@ namespace Torrinia.DAO
             query.Append("WHERE t.CodEmpr = @CodEmpr AND ");
             query.Append("(");
 
+            if (configuracaoDTO.ListCodFunc.Count == 0)
+                query.Append("1 = 0 ");
+
             // Placeholders are numbered by position: @CodFunc0, @CodFunc1 and so on.
             // listParametros must hold one parameter for each index in ListCodFunc, under those
             // exact names.
