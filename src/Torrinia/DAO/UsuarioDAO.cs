@@ -169,7 +169,7 @@ namespace Torrinia.DAO
                 dbActions = new DbActions(configuracaoDTO.TipoConexao, configuracaoDTO.TipoBanco);
                 dbActions.OpenConnection();
                 dbActions.BuildCommand(Sigee.DataBase.CommandType.Text, listParametros, sql.ToString());
-                configuracaoDTO.CodUsu = (int)dbActions.ExecuteCommand(DataBaseCommandType.ExecuteScalar);
+                dbActions.ExecuteCommand(DataBaseCommandType.ExecuteNonQuery);
             }
             catch (Exception ex)
             {
