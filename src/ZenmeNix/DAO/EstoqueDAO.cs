@@ -121,7 +121,8 @@ namespace ZenmeNix.DAO
             sqlCommand.Append("saldoDisp = @SaldoDisp, ");
             sqlCommand.Append("saldoReserv = @SaldoReserv ");
             sqlCommand.Append("WHERE ");
-            sqlCommand.Append("CodProd = @CodProd");
+            sqlCommand.Append("CodProd = @CodProd ");
+            sqlCommand.Append("AND (SELECT n FROM (SELECT COUNT(*) AS n FROM estoquesaldo WHERE CodProd = @CodProd) t) = 1");
 
             dbActions = new DbActions(confDTO.TipoConexao, confDTO.TipoBanco);
             dbActions.BuildCommand(2, listParams, sqlCommand.ToString());
@@ -129,8 +130,8 @@ namespace ZenmeNix.DAO
             {
                 dbActions.OpenConnection();
                 // Failure is reported through confDTO.Erro rather than an exception. A product
-                // with zero rows, or with stock in more than one warehouse, also sets the error,
-                // because the affected count is then not 1.
+                // with zero rows, or with stock in more than one warehouse, changes no row and
+                // sets the error, because the affected count is then not 1.
                 if (dbActions.ExecuteCommand(1) != 1)
                     confDTO.Erro = "Ocorreu um erro ao atualizar o estoque.";
             }

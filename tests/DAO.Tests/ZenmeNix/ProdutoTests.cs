@@ -95,9 +95,10 @@ namespace DAO.Tests.ZenmeNix
             dao.AtualizarDadosEstoque(Params("@SaldoDisp", 5, "@SaldoReserv", 5, "@CodProd", com), atualizar);
             Assert.Null(atualizar.Erro);
             Assert.Equal(5, Executar($"SELECT saldoDisp FROM estoquesaldo WHERE CodProd = {com}"));
-            // Not exactly one row: the error is reported in Erro.
+            // Not exactly one row: no balance changes, and the error is reported in Erro.
             dao.AtualizarDadosEstoque(Params("@SaldoDisp", 5, "@SaldoReserv", 5, "@CodProd", dois), atualizar);
             Assert.Equal("Ocorreu um erro ao atualizar o estoque.", atualizar.Erro);
+            Assert.Equal(3, Executar($"SELECT SUM(saldoDisp) FROM estoquesaldo WHERE CodProd = {dois}"));
         }
 
         [Fact]
