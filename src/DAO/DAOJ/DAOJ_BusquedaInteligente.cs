@@ -12,7 +12,6 @@ namespace DAO.DAOJ
     {
         public List<MJ_BusquedaInteligente> listaxPrestadora(string fecha, string param1, string param2, string param3, string param4, string v1, string v2, string v3, int idPrestadora)
         {
-            SqlConnection connection = new DataAccessManager().GetConnection1();
             List<MJ_BusquedaInteligente> lstMJs_BusquedaInteligente = new List<MJ_BusquedaInteligente>();
             MJ_BusquedaInteligente mj_busquedainteligente;
             DataTable dt = new DataTable();
@@ -170,7 +169,6 @@ namespace DAO.DAOJ
 
         public List<MJ_BusquedaInteligente> lista(string fecha, string param1, string param2, string param3, string param4, string v1, string v2, string v3)
         {
-            SqlConnection connection = new DataAccessManager().GetConnection1();
             List<MJ_BusquedaInteligente> lstMJs_BusquedaInteligente = new List<MJ_BusquedaInteligente>();
             MJ_BusquedaInteligente mj_busquedainteligente;
             DataTable dt = new DataTable();
@@ -263,7 +261,6 @@ namespace DAO.DAOJ
  
         public List<MJ_BusquedaInteligente> listaIdoc(string fecha, string param1, string param2, string param3, string param4, string v1, string v2, string v3, int idoC)
         {
-            SqlConnection connection = new DataAccessManager().GetConnection1();
             List<MJ_BusquedaInteligente> lstMJs_BusquedaInteligente = new List<MJ_BusquedaInteligente>();
             MJ_BusquedaInteligente mj_busquedainteligente;
             DataTable dt = new DataTable();
@@ -351,7 +348,6 @@ namespace DAO.DAOJ
 
         public List<MJ_BusquedaInteligente> listaIdDL(string fecha, string param1, string param2, string param3, string param4, string v1, string v2, string v3, int idDL)
         {
-            SqlConnection connection = new DataAccessManager().GetConnection1();
             List<MJ_BusquedaInteligente> lstMJs_BusquedaInteligente = new List<MJ_BusquedaInteligente>();
             MJ_BusquedaInteligente mj_busquedainteligente;
             DataTable dt = new DataTable();

@@ -14,7 +14,6 @@ namespace DAO.DAOJ
         /// </summary>
         public List<MJ_PrevisionFallas> lista(string fecha, int limiteRojo,int limiteAmarillo, int limiteVerde)
         {
-            SqlConnection conn = new DataAccessManager().GetConnection1();
             List<MJ_PrevisionFallas> lstNolecturasConsecutivas = new List<MJ_PrevisionFallas>();
             MJ_PrevisionFallas mj_previsionFallas;
             DataTable dt = new DataTable();
@@ -77,7 +76,6 @@ namespace DAO.DAOJ
         /// </summary>
         public List<MJ_PrevisionFallas> listaXIdPrestadora(string fecha, int limiteRojo, int limiteAmarillo, int limiteVerde, int idPrestadora)
         {
-            SqlConnection conn = new DataAccessManager().GetConnection1();
             List<MJ_PrevisionFallas> lstNolecturasConsecutivas = new List<MJ_PrevisionFallas>();
             MJ_PrevisionFallas mj_previsionFallas;
             DataTable dt = new DataTable();

@@ -19,7 +19,6 @@ namespace DAO.DAOJ
         /// </summary>
         public List<MJ_VolumenConsumido> lista(string fecha,int limiteRojo,int limiteAmarillo,int limiteVerde)
         {
-            SqlConnection cn = new DataAccessManager().GetConnection1();
             List<MJ_VolumenConsumido> verVolumenes = new List<MJ_VolumenConsumido>();
             MJ_VolumenConsumido verVolumen;
             DataTable Tabla = new DataTable();
@@ -84,7 +83,6 @@ namespace DAO.DAOJ
 
         public List<MJ_VolumenConsumido> listaXPrestadora(string fecha, int limiteRojo, int limiteAmarillo, int limiteVerde,int idPrestadora)
         {
-            SqlConnection cn = new DataAccessManager().GetConnection1();
             List<MJ_VolumenConsumido> verVolumenes = new List<MJ_VolumenConsumido>();
             MJ_VolumenConsumido verVolumen;
             DataTable Tabla = new DataTable();
