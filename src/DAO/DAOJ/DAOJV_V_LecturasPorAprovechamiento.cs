@@ -480,7 +480,7 @@ namespace DAO.DAOJ
             // Example: fecha_ini 2021-03-05 14:30 is sent as '2021-03-05'. The appended text
             // starts with "and", so the query from querySelectAllPorIdGiro must already end in a
             // WHERE condition.
-            query = query + " and Fecha_Hora between cast('" + fecha_ini.ToString("yyyy-MM-dd") + "' as date) and cast('" + fecha_fin.ToString("yyyy-MM-dd") +"' as date)";
+            query = query + " and cast(Fecha_Hora as date) between cast('" + fecha_ini.ToString("yyyy-MM-dd") + "' as date) and cast('" + fecha_fin.ToString("yyyy-MM-dd") +"' as date)";
             // The sort has to be appended after the date condition. SQL Server requires ORDER BY
             // after WHERE, so swapping these two lines produces invalid SQL. The list comes back
             // oldest reading first.
@@ -545,7 +545,7 @@ namespace DAO.DAOJ
             string query = this.querySelectAllPorIdGrupo(idGrupo);
             // Same day-only, both-ends-inclusive range as listaPorFecha_IDGiro. It relies on
             // querySelectAllPorIdGrupo ending in a WHERE condition so that "and" continues it.
-            query = query + " and Fecha_Hora between cast('" + fecha_ini.ToString("yyyy-MM-dd") + "' as date) and cast('" + fecha_fin.ToString("yyyy-MM-dd") + "' as date)";
+            query = query + " and cast(Fecha_Hora as date) between cast('" + fecha_ini.ToString("yyyy-MM-dd") + "' as date) and cast('" + fecha_fin.ToString("yyyy-MM-dd") + "' as date)";
             // Must stay after the range condition for the same reason as in listaPorFecha_IDGiro.
             query = query + " order by Fecha_Hora";
             try
@@ -610,7 +610,7 @@ namespace DAO.DAOJ
             string query = this.querySelectAllPorIdTipoUso(idTipoUso);
             // Same day-only, inclusive range as the giro and grupo filters. Here the base query
             // reads the ConPrestadora view.
-            query = query + " and Fecha_Hora between cast('" + fecha_ini.ToString("yyyy-MM-dd") + "' as date) and cast('" + fecha_fin.ToString("yyyy-MM-dd") + "' as date)";
+            query = query + " and cast(Fecha_Hora as date) between cast('" + fecha_ini.ToString("yyyy-MM-dd") + "' as date) and cast('" + fecha_fin.ToString("yyyy-MM-dd") + "' as date)";
             // Appended last so that ORDER BY follows the WHERE clause.
             query = query + " order by Fecha_Hora";
             try

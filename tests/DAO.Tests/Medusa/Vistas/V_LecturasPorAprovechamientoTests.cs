@@ -60,10 +60,10 @@ namespace DAO.Tests.Medusa.Vistas
             Assert.Equal(new[] { B + 1, B + 2 }, Logs(dao.listaPorFecha(D(5))).OrderBy(x => x));
             Assert.Equal("S8201", dao.listaPorFecha(D(5)).Single(x => x.IdTitulo == B).Serie_medidor);
 
-            // Date ranges keep the day only: the last day counts up to its midnight; rows come by Fecha_Hora.
-            Assert.Equal(new[] { B + 1, B + 2 }, dao.listaPorFecha_IDGiro(D(1), D(6, 23), B + 60).Select(x => x.Id_Medidor));
-            Assert.Equal(new[] { B + 1, B + 2, B + 1 }, dao.listaPorFecha_IDGrupo(D(1), D(7), B + 70).Select(x => x.Id_Medidor));
-            Assert.Equal(new int?[] { B + 95, B + 95 }, dao.listaPorFecha_IDTipoUso(D(1), D(6), B + 80).Select(x => x.IdPrestadora));
+            // Date ranges keep the day only, the last day whole; rows come by Fecha_Hora.
+            Assert.Equal(new[] { B + 1, B + 2, B + 1 }, dao.listaPorFecha_IDGiro(D(1), D(6), B + 60).Select(x => x.Id_Medidor));
+            Assert.Equal(new[] { B + 1, B + 2 }, dao.listaPorFecha_IDGrupo(D(1), D(5), B + 70).Select(x => x.Id_Medidor));
+            Assert.Equal(new int?[] { B + 95, B + 95, B + 95 }, dao.listaPorFecha_IDTipoUso(D(1), D(6), B + 80).Select(x => x.IdPrestadora));
             Assert.Single(dao.listaPorIdlogEntreFechas(B + 1, D(1), D(5)));
             Assert.Equal(2, dao.listaPorIdlogEntreFechas(B + 1, D(1), D(6)).Count);
             Assert.Single(dao.listaPorIdMedidorEntreFechas(B + 1, D(1), D(5)));
