@@ -114,8 +114,8 @@ namespace Torrinia.DAO
                             FlagFinalizadaTarefa = Convert.ToInt32(row["FlagFinalizadaTarefa"].ToString()),
                             DescricaoServico = row["DescricaoServico"].ToString(),
                             DescricaoTarefa = row["DescricaoTarefa"].ToString(),
-                            DtHrCheckOut = Convert.ToDateTime(row["DtHrCheckOut"].ToString()),
-                            DtHrCheckIn = Convert.ToDateTime(row["DtHrCheckIn"].ToString()),
+                            DtHrCheckOut = (!System.DBNull.Value.Equals(row["DtHrCheckOut"]) ? Convert.ToDateTime(row["DtHrCheckOut"].ToString()) : DateTime.MinValue),
+                            DtHrCheckIn = (!System.DBNull.Value.Equals(row["DtHrCheckIn"]) ? Convert.ToDateTime(row["DtHrCheckIn"].ToString()) : DateTime.MinValue),
                             Observacoes = row["Observacoes"].ToString(),
                             CodEmpr = Convert.ToInt32(row["CodEmpr"].ToString())
                         });
@@ -263,8 +263,8 @@ namespace Torrinia.DAO
                             FlagFinalizadaTarefa = Convert.ToInt32(row["FlagFinalizadaTarefa"].ToString()),
                             DescricaoServico = row["DescricaoServico"].ToString(),
                             DescricaoTarefa = row["DescricaoTarefa"].ToString(),
-                            DtHrCheckOut = Convert.ToDateTime(row["DtHrCheckOut"].ToString()),
-                            DtHrCheckIn = Convert.ToDateTime(row["DtHrCheckIn"].ToString()),
+                            DtHrCheckOut = (!System.DBNull.Value.Equals(row["DtHrCheckOut"]) ? Convert.ToDateTime(row["DtHrCheckOut"].ToString()) : DateTime.MinValue),
+                            DtHrCheckIn = (!System.DBNull.Value.Equals(row["DtHrCheckIn"]) ? Convert.ToDateTime(row["DtHrCheckIn"].ToString()) : DateTime.MinValue),
                             Observacoes = row["Observacoes"].ToString(),
                             CodEmpr = Convert.ToInt32(row["CodEmpr"].ToString())
                         });
@@ -355,8 +355,8 @@ namespace Torrinia.DAO
                             FlagFinalizadaTarefa = Convert.ToInt32(row["FlagFinalizadaTarefa"].ToString()),
                             DescricaoServico = row["DescricaoServico"].ToString(),
                             DescricaoTarefa = row["DescricaoTarefa"].ToString(),
-                            DtHrCheckOut = Convert.ToDateTime(row["DtHrCheckOut"].ToString()),
-                            DtHrCheckIn = Convert.ToDateTime(row["DtHrCheckIn"].ToString()),
+                            DtHrCheckOut = (!System.DBNull.Value.Equals(row["DtHrCheckOut"]) ? Convert.ToDateTime(row["DtHrCheckOut"].ToString()) : DateTime.MinValue),
+                            DtHrCheckIn = (!System.DBNull.Value.Equals(row["DtHrCheckIn"]) ? Convert.ToDateTime(row["DtHrCheckIn"].ToString()) : DateTime.MinValue),
                             Observacoes = row["Observacoes"].ToString(),
                             CodEmpr = Convert.ToInt32(row["CodEmpr"].ToString()),
                             NReduzCli = Convert.ToString(row["NReduzCli"])

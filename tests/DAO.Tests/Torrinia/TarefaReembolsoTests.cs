@@ -43,6 +43,7 @@ namespace DAO.Tests.Torrinia
             Assert.Equal(new[] { "Instalar", "Sem cliente" }, Nomes(dao.RetornarTarefasPorPerfil(T("@CodPerfil", 9121, "@CodEmpr", 912), new TConf())));
             Assert.Equal(new[] { "Instalar", "Revisar" }, Nomes(dao.ListarTarefasPorGestor(T("@CodEmpr", 912, "@CodFunc0", ana, "@CodFunc1", bia),
                 new TConf { ListCodFunc = new List<int> { ana, bia } })));
+            Assert.Empty(dao.ListarTarefasPorGestor(T("@CodEmpr", 912), new TConf { ListCodFunc = new List<int>() }));
 
             int revisar = todas[1].CodTarefa;
             dao.AtualizarTarefa(Tarefa("Revisada", loja, ana, 4).Concat(T("@CodTarefa", revisar)).ToList(), conf);
@@ -51,6 +52,10 @@ namespace DAO.Tests.Torrinia
             TarefaDTO revisada = Assert.Single(dao.SelecionarTodasTarefas(T("@CodEmpr", 912, "@CodTarefa", revisar), new TConf { HasCodTarefa = true }));
             Assert.Equal(("Revisada", ana, dia1.AddDays(3)), (revisada.DescricaoTarefa, revisada.CodFunc, revisada.DtHrCadTarefa));
             Assert.Equal(2, dao.SelecionarTodasTarefas(T("@CodEmpr", 912), new TConf()).Count);
+            // A task not yet checked in or out lists with DateTime.MinValue.
+            Executar("UPDATE tarefa SET DtHrCheckIn = NULL, DtHrCheckOut = NULL WHERE CodTarefa = " + revisar);
+            revisada = Assert.Single(dao.SelecionarTodasTarefas(T("@CodEmpr", 912, "@CodTarefa", revisar), new TConf { HasCodTarefa = true }));
+            Assert.Equal((DateTime.MinValue, DateTime.MinValue), (revisada.DtHrCheckIn, revisada.DtHrCheckOut));
         }
 
         [Fact]
