@@ -20,7 +20,7 @@ CREATE TABLE Tbl_Sucursales (
 )
 GO
 
-CREATE PROCEDURE SP_GET_Tbl_Sucursales @PIN_id_suc NVARCHAR(5), @PIN_Nom_suc NVARCHAR(50), @PIN_Domicilio_suc NVARCHAR(1), @PIN_Deleg_suc NVARCHAR(5), @PIN_Zona_suc NVARCHAR(50), @PIN_Cp_suc NVARCHAR(50), @PIN_Edo_suc NVARCHAR(5), @PIN_Tel1_suc NVARCHAR(50), @PIN_Tel2_suc NVARCHAR(1), @PIN_Tel3_suc NVARCHAR(5), @PIN_pVenta_suc NVARCHAR(50), @PIN_Tipo_suc NVARCHAR(1), @PIN_id_reg NVARCHAR(50), @PIN_Status NVARCHAR(1)
+CREATE PROCEDURE SP_GET_Tbl_Sucursales @PIN_id_suc NVARCHAR(5), @PIN_Nom_suc NVARCHAR(50), @PIN_Domicilio_suc NVARCHAR(50), @PIN_Deleg_suc NVARCHAR(5), @PIN_Zona_suc NVARCHAR(50), @PIN_Cp_suc NVARCHAR(50), @PIN_Edo_suc NVARCHAR(5), @PIN_Tel1_suc NVARCHAR(50), @PIN_Tel2_suc NVARCHAR(50), @PIN_Tel3_suc NVARCHAR(50), @PIN_pVenta_suc NVARCHAR(50), @PIN_Tipo_suc NVARCHAR(1), @PIN_id_reg NVARCHAR(50), @PIN_Status NVARCHAR(1)
 AS
 SELECT * FROM Tbl_Sucursales
 WHERE (@PIN_id_suc = 'T' OR CAST(id_suc AS NVARCHAR(12)) = @PIN_id_suc)

@@ -9,7 +9,7 @@ namespace Dao.General
         {
             cmd = new System.Data.SqlClient.SqlCommand("SP_GET_TBL_VENTAJAS_BENEFICIOS");
             cmd.Parameters.Add(GetParameter("@PIN_ID_VENBEN", System.Data.SqlDbType.NVarChar, 0, System.Data.ParameterDirection.Input, pBusqueda.ID_VENBEN));
-            cmd.Parameters.Add(GetParameter("@PIN_ID_TIPPRO", System.Data.SqlDbType.NVarChar, 1, System.Data.ParameterDirection.Input, pBusqueda.ID_TIPPRO));
+            cmd.Parameters.Add(GetParameter("@PIN_ID_TIPPRO", System.Data.SqlDbType.NVarChar, 0, System.Data.ParameterDirection.Input, pBusqueda.ID_TIPPRO));
             cmd.Parameters.Add(GetParameter("@PIN_ID_FICHA_HISTORICA", System.Data.SqlDbType.NVarChar, 3, System.Data.ParameterDirection.Input, pBusqueda.ID_FICHA_HISTORICA));
             cmd.Parameters.Add(GetParameter("@PIN_STATUS", System.Data.SqlDbType.NVarChar, 1, System.Data.ParameterDirection.Input, pBusqueda.STATUS));
             BaseDatosConectar("DB_AdminEvtato");

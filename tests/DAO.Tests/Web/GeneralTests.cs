@@ -110,13 +110,13 @@ namespace DAO.Tests.Web
             string id1 = dao.SP_SET_INSERT_TBL_VENTAJAS_BENEFICIOS(new SalidaParametrosTBL_VENTAJAS_BENEFICIOSEntidad { ID_TIPPRO = 1, ID_FICHA_HISTORICA = 804, USUREG = "web13" });
             string id2 = dao.SP_SET_INSERT_TBL_VENTAJAS_BENEFICIOS(new SalidaParametrosTBL_VENTAJAS_BENEFICIOSEntidad { ID_TIPPRO = 2, ID_FICHA_HISTORICA = 804, USUREG = "web13" });
 
-            dao.SP_SET_UPDATE_TBL_VENTAJAS_BENEFICIOS(new ParametrosTBL_VENTAJAS_BENEFICIOSEntidad { ID_VENBEN = id1, ID_TIPPRO = "3", ID_FICHA_HISTORICA = "804", USUREG = "web13", STATUS = "1" });
+            dao.SP_SET_UPDATE_TBL_VENTAJAS_BENEFICIOS(new ParametrosTBL_VENTAJAS_BENEFICIOSEntidad { ID_VENBEN = id1, ID_TIPPRO = "13", ID_FICHA_HISTORICA = "804", USUREG = "web13", STATUS = "1" });
             dao.SP_SET_UPDATE_TBL_VENTAJAS_BENEFICIOS_STS(new ParametrosTBL_VENTAJAS_BENEFICIOSEntidad { ID_VENBEN = id2, USUREG = "web13", STATUS = "0" });
 
-            DataTable activas = dao.SP_GET_TBL_VENTAJAS_BENEFICIOS(new ParametrosTBL_VENTAJAS_BENEFICIOSEntidad { ID_VENBEN = "T", ID_TIPPRO = "T", ID_FICHA_HISTORICA = "804", STATUS = "1" });
+            DataTable activas = dao.SP_GET_TBL_VENTAJAS_BENEFICIOS(new ParametrosTBL_VENTAJAS_BENEFICIOSEntidad { ID_VENBEN = "T", ID_TIPPRO = "13", ID_FICHA_HISTORICA = "804", STATUS = "1" });
             DataRow activa = Assert.Single(activas.Rows.Cast<DataRow>());
             Assert.Equal(int.Parse(id1), Convert.ToInt32(activa["ID_VENBEN"]));
-            Assert.Equal(3, Convert.ToInt32(activa["ID_TIPPRO"]));
+            Assert.Equal(13, Convert.ToInt32(activa["ID_TIPPRO"]));
             Assert.Equal(new[] { "Motor", "Frenos" }, dao.SP_GET_TBL_FICHAHISTORICADET("804").Rows.Cast<DataRow>().Select(r => (string)r["DETALLE"]));
         }
     }
