@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
@@ -21,11 +22,11 @@ namespace DAO.StandardServices.ParaBaseDeDatos
         }
         public string setQuery(string baseDeDatos, string nombreDeVariable, float valor)
         {
-            return "Delete from " + baseDeDatos + " where " + nombreDeVariable + " = " + valor;
+            return "Delete from " + baseDeDatos + " where " + nombreDeVariable + " = " + valor.ToString(CultureInfo.InvariantCulture);
         }
         public string setQuery(string baseDeDatos, string nombreDeVariable, decimal valor)
         {
-            return "Delete from " + baseDeDatos + " where " + nombreDeVariable + " = " + valor;
+            return "Delete from " + baseDeDatos + " where " + nombreDeVariable + " = " + valor.ToString(CultureInfo.InvariantCulture);
         }
         public string setQuery(string baseDeDatos, string nombreDeVariable, DateTime valor)
         {
@@ -55,7 +56,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
         }
         public void where(string nombreDeVariable, double valor)
         {
-            l.Add(" where " + nombreDeVariable + " = " + valor);
+            l.Add(" where " + nombreDeVariable + " = " + valor.ToString(CultureInfo.InvariantCulture));
         }
         public void and(string nombreDeVariable, int valor)
         {
@@ -79,7 +80,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
         }
         public void and(string nombreDeVariable, double valor)
         {
-            l.Add(" and " + nombreDeVariable + " = " + valor);
+            l.Add(" and " + nombreDeVariable + " = " + valor.ToString(CultureInfo.InvariantCulture));
         }
         public string setQuery(string tabla)
         {

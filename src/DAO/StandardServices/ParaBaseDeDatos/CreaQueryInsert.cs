@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace DAO.StandardServices.ParaBaseDeDatos
 {
@@ -143,8 +144,8 @@ namespace DAO.StandardServices.ParaBaseDeDatos
         public string setFloat(float valor, bool ultimaLinea = false, bool esIdentidad = false)
         {
             if (esIdentidad == true) return "";
-            else if (ultimaLinea == true) return valor + "";
-            else return valor + ", ";
+            else if (ultimaLinea == true) return valor.ToString(CultureInfo.InvariantCulture) + "";
+            else return valor.ToString(CultureInfo.InvariantCulture) + ", ";
         }
         public string setFloat(float? valor, bool ultimaLinea = false, bool esIdentidad = false)
         {
@@ -153,8 +154,8 @@ namespace DAO.StandardServices.ParaBaseDeDatos
             else if (valor != null)
             {
                 if (ultimaLinea == true)
-                    return valor + "";
-                else return valor + ", ";
+                    return valor.Value.ToString(CultureInfo.InvariantCulture) + "";
+                else return valor.Value.ToString(CultureInfo.InvariantCulture) + ", ";
             }
             else
             {
@@ -167,8 +168,8 @@ namespace DAO.StandardServices.ParaBaseDeDatos
         public string setDecimal(decimal valor, bool ultimaLinea = false, bool esIdentidad = false)
         {
             if (esIdentidad == true) return "";
-            else if (ultimaLinea == true) return valor + "";
-            else return valor + ", ";
+            else if (ultimaLinea == true) return valor.ToString(CultureInfo.InvariantCulture) + "";
+            else return valor.ToString(CultureInfo.InvariantCulture) + ", ";
         }
         public string setDecimal(decimal? valor, bool ultimaLinea = false, bool esIdentidad = false)
         {
@@ -177,8 +178,8 @@ namespace DAO.StandardServices.ParaBaseDeDatos
             else if (valor != null)
             {
                 if (ultimaLinea == true)
-                    return valor + "";
-                else return valor + ", ";
+                    return valor.Value.ToString(CultureInfo.InvariantCulture) + "";
+                else return valor.Value.ToString(CultureInfo.InvariantCulture) + ", ";
             }
             else
             {

@@ -20,7 +20,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
         }
         public string setQuery(string baseDeDatos, string nombreDeVariable, float variable)
         {
-            return "Select * from " + baseDeDatos + " where " + nombreDeVariable + " = " + variable;
+            return "Select * from " + baseDeDatos + " where " + nombreDeVariable + " = " + variable.ToString(System.Globalization.CultureInfo.InvariantCulture);
         }
         public string setQuery(string baseDeDatos, string nombreDeVariable, System.DateTime variable)
         {

@@ -57,7 +57,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
         }
         public string setQuery(string tabla, string nombreVariable, float valor)
         {
-            return "Select * From " + tabla + " where " + nombreVariable + " = " + valor ;
+            return "Select * From " + tabla + " where " + nombreVariable + " = " + valor.ToString(System.Globalization.CultureInfo.InvariantCulture) ;
         }
         public string setQuery(string tabla, string nombreVariable, DateTime valor)
         {

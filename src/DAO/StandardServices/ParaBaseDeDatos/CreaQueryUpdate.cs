@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace DAO.StandardServices.ParaBaseDeDatos
 {
@@ -164,9 +165,9 @@ namespace DAO.StandardServices.ParaBaseDeDatos
             if (!esIdentidad)
             {
                 if (ultimaLinea)
-                    return nombreDeVariable + " = " + valor;
+                    return nombreDeVariable + " = " + valor.ToString(CultureInfo.InvariantCulture);
                 else
-                    return nombreDeVariable + " = " + valor + ", ";
+                    return nombreDeVariable + " = " + valor.ToString(CultureInfo.InvariantCulture) + ", ";
             }
             return "";
         }
@@ -177,9 +178,9 @@ namespace DAO.StandardServices.ParaBaseDeDatos
                 if (valor != null)
                 {
                     if (ultimaLinea)
-                        return nombreDeVariable + " = " + valor;
+                        return nombreDeVariable + " = " + valor.Value.ToString(CultureInfo.InvariantCulture);
                     else
-                        return nombreDeVariable + " = " + valor + ", ";
+                        return nombreDeVariable + " = " + valor.Value.ToString(CultureInfo.InvariantCulture) + ", ";
                 }
                 else
                 {
@@ -196,9 +197,9 @@ namespace DAO.StandardServices.ParaBaseDeDatos
             if (!esIdentidad)
             {
                 if (ultimaLinea)
-                    return nombreDeVariable + " = " + valor;
+                    return nombreDeVariable + " = " + valor.ToString(CultureInfo.InvariantCulture);
                 else
-                    return nombreDeVariable + " = " + valor + ", ";
+                    return nombreDeVariable + " = " + valor.ToString(CultureInfo.InvariantCulture) + ", ";
             }
             return "";
         }
@@ -209,9 +210,9 @@ namespace DAO.StandardServices.ParaBaseDeDatos
                 if (valor != null)
                 {
                     if (ultimaLinea)
-                        return nombreDeVariable + " = " + valor;
+                        return nombreDeVariable + " = " + valor.Value.ToString(CultureInfo.InvariantCulture);
                     else
-                        return nombreDeVariable + " = " + valor + ", ";
+                        return nombreDeVariable + " = " + valor.Value.ToString(CultureInfo.InvariantCulture) + ", ";
                 }
                 else
                 {
