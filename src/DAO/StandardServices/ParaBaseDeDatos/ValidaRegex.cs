@@ -99,7 +99,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
             generalSQLInjection(value);
             if (value != null)
             {
-                string pattern = @"[a-z A-Z]";
+                string pattern = @"^[a-z A-Z]+$";
                 Regex reg = new Regex(pattern);
                 if (!reg.IsMatch(value))
                     sb.Append(value.ToString() + " ");
@@ -211,7 +211,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
         /// <param name="value"></param>
         public void flotantePositivos(int value)
         {
-            string pattern = @"[0-9]((\.)?[0-9])?";
+            string pattern = @"^[0-9]((\.)?[0-9])?";
             Regex reg = new Regex(pattern);
             if (!reg.IsMatch(value.ToString()))
                 sb.Append(value.ToString() + " ");
@@ -222,7 +222,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
         /// <param name="value"></param>
         public void flotanteNegativos(int value)
         {
-            string pattern = @"[0-9]((\.)?[0-9])?";
+            string pattern = @"^\-[0-9]((\.)?[0-9])?";
             Regex reg = new Regex(pattern);
             if (!reg.IsMatch(value.ToString()))
                 sb.Append(value.ToString() + " ");
@@ -247,7 +247,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
             generalSQLInjection(value);
             if (value != null)
             {
-                string pattern = @"[0-9]((\.)?[0-9])?";
+                string pattern = @"^[0-9]+((\.)[0-9]+)?$";
                 Regex reg = new Regex(pattern);
                 if (!reg.IsMatch(value))
                     sb.Append(value.ToString() + " ");
@@ -262,7 +262,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
             generalSQLInjection(value);
             if (value != null)
             {
-                string pattern = @"^\-[0-9]((\.)?[0-9])?";
+                string pattern = @"^\-[0-9]+((\.)[0-9]+)?$";
                 Regex reg = new Regex(pattern);
                 if (!reg.IsMatch(value))
                     sb.Append(value.ToString() + " ");
@@ -300,7 +300,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
         /// <param name="value"></param>
         public void flotanteNegativos(float value)
         {
-            string pattern = @"[0-9]((\.)?[0-9])?";
+            string pattern = @"^\-[0-9]((\.)?[0-9])?";
             Regex reg = new Regex(pattern);
             if (!reg.IsMatch(value.ToString()))
                 sb.Append(value.ToString() + " ");
@@ -322,7 +322,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
         /// <param name="value"></param>
         public void flotantePositivos(double value)
         {
-            string pattern = @"[0-9]((\.)?[0-9])?";
+            string pattern = @"^[0-9]((\.)?[0-9])?";
             Regex reg = new Regex(pattern);
             if (!reg.IsMatch(value.ToString()))
                 sb.Append(value.ToString() + " ");
