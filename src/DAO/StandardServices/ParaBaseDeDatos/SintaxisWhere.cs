@@ -21,8 +21,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
         }
         public void variableValor(string nombreVariable, System.DateTime value)
         {
-            // The date is formatted with the current culture's default text, not a fixed format.
-            l.Add(nombreVariable + "= '" + value + "'");
+            l.Add(nombreVariable + "= '" + value.ToString("yyyy-MM-dd'T'HH:mm:ss.fff", CultureInfo.InvariantCulture) + "'");
         }
         public void variableValor(string nombreVariable, int value)
         {
