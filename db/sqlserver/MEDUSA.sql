@@ -1,7 +1,7 @@
 -- MEDUSA: the water-use catalog that src/DAO/DAOJ reads through DataAccessManager.GetConnection1.
 -- T-SQL batches separated by GO lines; tables, views and procedures in their plainest working form.
 
--- == Catalogs (issue 4) ==
+-- == Catalogs ==
 
 CREATE TABLE [dbo].[Cat_Estados] (
     IdEdo INT IDENTITY(1,1) PRIMARY KEY,
@@ -235,7 +235,7 @@ CREATE TABLE [dbo].[Tipo_Falla] (
 )
 GO
 
--- == Titles, annexes, uses, supervisors, loggers (issue 5) ==
+-- == Titles, annexes, uses, supervisors, loggers ==
 
 -- Titles: DAOJ_Master_Titulos inserts with a column list and supplies IdTitulo itself.
 CREATE TABLE [dbo].[Master_Titulos] (
@@ -458,7 +458,7 @@ CREATE TABLE [dbo].[VW_VALIDACION_ANEXOS] (
 )
 GO
 
--- == Meters, measuring units, installations, readings, maintenance (issue 6) ==
+-- == Meters, measuring units, installations, readings, maintenance ==
 
 CREATE TABLE Master_Medidores (
     ID_Medidor INT NOT NULL PRIMARY KEY,
@@ -608,7 +608,7 @@ CREATE TABLE Master_MantenimientoHistoricos (
 )
 GO
 -- No file shows how this view is composed: a table with the columns the DAOs read and filter on
--- (issue 6's meter and maintenance DAOs, issue 7's DAOJV_VW_DATOSGENERALES_ACTIVOS).
+-- (the meter and maintenance DAOs, and DAOJV_VW_DATOSGENERALES_ACTIVOS).
 CREATE TABLE VW_DATOSGENERALES_ACTIVOSCONPRESTADORA (
     IdUM INT NOT NULL,
     ID_Medidor INT NOT NULL,
@@ -624,7 +624,7 @@ CREATE TABLE VW_DATOSGENERALES_ACTIVOSCONPRESTADORA (
 )
 GO
 
--- == Views (issue 7) ==
+-- == Views ==
 -- No file shows how these views are built, so each one is a table of that name with the columns
 -- that the DAOs read, filter and group on (a view read under two column names carries both).
 
@@ -824,7 +824,7 @@ CREATE TABLE [dbo].[v_VistaV188Detalle] (
 )
 GO
 
--- == Alarms, logs, searches, stored-procedure reports (issue 8) ==
+-- == Alarms, logs, searches, stored-procedure reports ==
 
 -- Positional insert (DAOJ_Alarmas_Mto): the columns in the order of its VALUES list.
 CREATE TABLE [dbo].[Alarmas_Mto] (
