@@ -7,7 +7,7 @@ using SConf = Sigee.DataBase.DTO.ConfiguracaoDTO;
 namespace DAO.Tests.Sigee
 {
     /// <summary>
-    /// SIG1 AnexoTarefaDAO and SIG2 DocumentoDAO of src/DAO (tasks 90101-90102, reimbursements 90111-90202).
+    /// AnexoTarefaDAO and DocumentoDAO of src/DAO (tasks 90101-90102, reimbursements 90111-90202).
     /// </summary>
     public class AnexoTests
     {

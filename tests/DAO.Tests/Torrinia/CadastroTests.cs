@@ -10,8 +10,8 @@ using TConf = Torrinia.DataBase.DTO.ConfiguracaoDTO;
 namespace DAO.Tests.Torrinia
 {
     /// <summary>
-    /// SIG3 CargoDAO, SIG5 EmpresaDAO, SIG8 PerfilDAO, SIG13 TarefaMotivoDAO, SIG14 TipoClienteDAO, SIG15 TipoDespesaDAO
-    /// (companies 903-915 by job).
+    /// CargoDAO, EmpresaDAO, PerfilDAO, TarefaMotivoDAO, TipoClienteDAO, TipoDespesaDAO
+    /// (companies 903-915).
     /// </summary>
     public class CadastroTests
     {

@@ -10,7 +10,7 @@ using TP = Torrinia.DataBase.DTO.ParamDTO;
 namespace DAO.Tests.Torrinia
 {
     /// <summary>
-    /// SIG4 ClienteDAO, SIG6 FuncionarioDAO, SIG7 HistoricoTrajetoDAO, SIG16 UsuarioDAO (companies 904-916 by job).
+    /// ClienteDAO, FuncionarioDAO, HistoricoTrajetoDAO, UsuarioDAO (companies 904-916).
     /// </summary>
     public class PessoasTests
     {

@@ -10,8 +10,8 @@ using TP = Torrinia.DataBase.DTO.ParamDTO;
 namespace DAO.Tests.Torrinia
 {
     /// <summary>
-    /// SIG9 ReembolsoDAO, SIG10 ReembolsoDespesasDAO, SIG11 RelatorioDAO and RelatoriosEmpresaDAO, SIG12 TarefaDAO
-    /// (companies 909-912 by job).
+    /// ReembolsoDAO, ReembolsoDespesasDAO, RelatorioDAO and RelatoriosEmpresaDAO, TarefaDAO
+    /// (companies 909-912).
     /// </summary>
     public class TarefaReembolsoTests
     {

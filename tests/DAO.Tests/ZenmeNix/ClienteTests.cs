@@ -7,7 +7,7 @@ using static DAO.Tests.ZenmeNix.MariaDb;
 namespace DAO.Tests.ZenmeNix
 {
     /// <summary>
-    /// ZEN4 ClienteDAO, ZEN5 CondicaoPagamentoDAO (companies 804-805).
+    /// ClienteDAO, CondicaoPagamentoDAO (companies 804-805).
     /// </summary>
     public class ClienteTests
     {

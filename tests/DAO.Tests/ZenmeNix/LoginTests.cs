@@ -6,7 +6,7 @@ using static DAO.Tests.ZenmeNix.MariaDb;
 namespace DAO.Tests.ZenmeNix
 {
     /// <summary>
-    /// ZEN8 LoginDAO, ZEN7 FuncionarioDAO, ZEN1 AcessoSistemaDAO (companies 801-803).
+    /// LoginDAO, FuncionarioDAO, AcessoSistemaDAO (companies 801-803).
     /// </summary>
     public class LoginTests
     {

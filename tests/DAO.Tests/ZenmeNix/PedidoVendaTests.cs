@@ -7,7 +7,7 @@ using static DAO.Tests.ZenmeNix.MariaDb;
 namespace DAO.Tests.ZenmeNix
 {
     /// <summary>
-    /// ZEN9 OperacaoDAO, ZEN10 PedidoVendaDAO, ZEN11 PedidoVendaItemDAO (companies 810-812).
+    /// OperacaoDAO, PedidoVendaDAO, PedidoVendaItemDAO (companies 810-812).
     /// </summary>
     public class PedidoVendaTests
     {

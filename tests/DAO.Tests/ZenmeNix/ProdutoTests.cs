@@ -6,7 +6,7 @@ using static DAO.Tests.ZenmeNix.MariaDb;
 namespace DAO.Tests.ZenmeNix
 {
     /// <summary>
-    /// ZEN2 AlmoxarifadoDAO, ZEN3 CategoriaProdutoDAO, ZEN6 EstoqueDAO, ZEN12 ProdutoDAO (companies 806-809).
+    /// AlmoxarifadoDAO, CategoriaProdutoDAO, EstoqueDAO, ProdutoDAO (companies 806-809).
     /// </summary>
     public class ProdutoTests
     {

@@ -8,7 +8,7 @@ using static DAO.Tests.ZenmeNix.MariaDb;
 namespace DAO.Tests.ZenmeNix.Sigee
 {
     /// <summary>
-    /// ZEN20 ClienteDAO, ZEN21 HistoricoLocalizacaoDAO, ZEN19 AnexoTarefaDAO of src/SIGEE/DAO (companies 820-822).
+    /// ClienteDAO, HistoricoLocalizacaoDAO, AnexoTarefaDAO of src/SIGEE/DAO (companies 820-822).
     /// </summary>
     public class SigeeClienteTests
     {

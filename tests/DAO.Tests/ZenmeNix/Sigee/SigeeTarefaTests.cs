@@ -7,8 +7,8 @@ using static DAO.Tests.ZenmeNix.MariaDb;
 namespace DAO.Tests.ZenmeNix.Sigee
 {
     /// <summary>
-    /// ZEN15 TarefaDAO, ZEN18 TrajetoTarefaDAO, ZEN13 ReembolsoDAO, ZEN14 ReembolsoDespesaDAO, ZEN16 TipoClienteDAO,
-    /// ZEN17 TipoDespesaDAO of src/DAO/SIGEE (companies 823-828).
+    /// TarefaDAO, TrajetoTarefaDAO, ReembolsoDAO, ReembolsoDespesaDAO, TipoClienteDAO,
+    /// TipoDespesaDAO of src/DAO/SIGEE (companies 823-828).
     /// </summary>
     public class SigeeTarefaTests
     {
