@@ -130,10 +130,8 @@ namespace Torrinia.DAO
         }
 
         /// <summary>
-        /// The WHERE clause depends on CodEmpr and CodCli in configuracaoDTO being non-zero. With
-        /// both at 0 no WHERE is added and every cliente row is updated; the row count then differs
-        /// from 1 whenever the table holds more than one row, so Erro is set after the update has
-        /// already run.
+        /// CodCli is always in the WHERE clause; a non-zero CodEmpr narrows the update to that
+        /// company.
         /// </summary>
         public void AlterarCliente(List<ParamDTO> listParametros, ConfiguracaoDTO configuracaoDTO)
         {
@@ -159,17 +157,13 @@ namespace Torrinia.DAO
             query.Append("CodFunc = @CodFunc, ");
             query.Append("Email = @Email ");
 
-            // Example: CodEmpr 3 and CodCli 10 give "WHERE CodEmpr = @CodEmpr AND CodCli =
-            // @CodCli"; CodEmpr 0 and CodCli 10 give "WHERE CodCli = @CodCli".
-            if (configuracaoDTO.CodEmpr != 0 || configuracaoDTO.CodCli != 0)
-            {
-                query.Append("WHERE ");
+            // Example: CodEmpr 3 gives "WHERE CodEmpr = @CodEmpr AND CodCli = @CodCli"; CodEmpr 0
+            // gives "WHERE CodCli = @CodCli".
+            query.Append("WHERE ");
 
-                if (configuracaoDTO.CodEmpr != 0)
-                    query.Append("CodEmpr = @CodEmpr ");
-                if (configuracaoDTO.CodCli != 0)
-                    query.Append(configuracaoDTO.CodEmpr != 0 ? "AND CodCli = @CodCli" : "CodCli = @CodCli");
-            }
+            if (configuracaoDTO.CodEmpr != 0)
+                query.Append("CodEmpr = @CodEmpr ");
+            query.Append(configuracaoDTO.CodEmpr != 0 ? "AND CodCli = @CodCli" : "CodCli = @CodCli");
 
             try
             {

@@ -38,8 +38,10 @@ namespace DAO.Tests.Torrinia
             int beta = todos[1].CodCli;
             Assert.Equal("Beta", Assert.Single(dao.RetornarTodosCliente(S("@CodEmpr", 904, "@CodCli", beta), new SConf { CodCli = beta })).NReduzCli);
 
-            var conf = new SConf { CodEmpr = 904, CodCli = beta };
+            // A configuration whose CodCli is left at 0 still changes only the client in @CodCli.
+            var conf = new SConf { CodEmpr = 904 };
             dao.AlterarCliente(Cliente("Gama", 9).Concat(S("@CodCli", beta)).ToList(), conf);
+            Assert.Equal(new[] { "Alfa", "Gama" }, dao.RetornarTodosCliente(S("@CodEmpr", 904), new SConf()).Select(c => c.NReduzCli));
             dao.DeletarCliente(S("@CodCli", alfa.CodCli, "@CodEmpr", 904), conf);
             Assert.Null(conf.Erro);
             var gama = Assert.Single(dao.RetornarTodosCliente(S("@CodEmpr", 904), new SConf()));
