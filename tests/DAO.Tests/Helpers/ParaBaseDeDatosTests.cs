@@ -63,12 +63,14 @@ namespace DAO.Tests.Helpers
             Assert.Equal("", sw.sintaxisWhere());
             sw.variableValor("A", 1);
             sw.variableValor("B", "o'k");
-            Assert.Equal("A = 1 AND B= 'o''k'", sw.sintaxisWhere());
+            sw.variableValor("C", true);
+            Assert.Equal("A = 1 AND B= 'o''k' AND C = 'True'", sw.sintaxisWhere());
 
             var vs = new VarialbleAString();
             Assert.Equal("'it''s'", vs.valor("it's"));
             Assert.Equal("''", vs.valor((string)null));
             Assert.Equal("''''", vs.valor('\''));
+            Assert.Equal("'False'", vs.valor(false));
         }
 
         [Fact]

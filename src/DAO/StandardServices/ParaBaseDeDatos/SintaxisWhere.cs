@@ -41,8 +41,9 @@ namespace DAO.StandardServices.ParaBaseDeDatos
         }
         public void variableValor(string nombreVariable, bool value)
         {
-            // The boolean is written unquoted as True or False.
-            l.Add(nombreVariable + " = " + value);
+            // The boolean is written quoted, 'True' or 'False', as the insert and update builders
+            // write it.
+            l.Add(nombreVariable + " = '" + value + "'");
         }
         public void variableValor(string nombreVariable, char value)
         {

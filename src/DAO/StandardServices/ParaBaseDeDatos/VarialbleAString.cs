@@ -57,7 +57,7 @@ namespace DAO.StandardServices.ParaBaseDeDatos
         /// <returns></returns>
         public string valor(bool value)
         {
-            return value.ToString();
+            return "'" + value + "'";
         }
         /// <summary>
         /// conwvierte caracter a formato SQL
