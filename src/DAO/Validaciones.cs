@@ -24,6 +24,7 @@ namespace Dao
                             case "Double":
                             case "Single":
                             case "Float":
+                            case "Byte":
                                 row[col.ColumnName] = 0;
                                 break;
                             case "String":
@@ -31,7 +32,6 @@ namespace Dao
                             case "nVarChar":
                             case "Memo":
                             case "Short":
-                            case "Byte":
                                 row[col.ColumnName] = " ";
                                 break;
                             case "DateTime":

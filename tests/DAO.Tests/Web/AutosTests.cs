@@ -37,6 +37,11 @@ namespace DAO.Tests.Web
             Assert.Equal(new[] { 92001, 92002 }, Catalogo.Columna(porMarca, "CveEvtato"));
             Assert.Equal(0m, Convert.ToDecimal(porMarca.Rows[1]["Precio"]));
             Assert.Equal(" ", porMarca.Rows[1]["Modelo"]);
+            // A null in a byte column becomes 0 as well.
+            DataTable bytes = new DataTable();
+            bytes.Columns.Add("B", typeof(byte));
+            bytes.Rows.Add(DBNull.Value);
+            Assert.Equal((byte)0, new Dao.Validaciones().Eliminar_Nulos_En_Dataset(bytes).Rows[0]["B"]);
             Assert.Equal(new[] { 92002 }, Catalogo.Columna(dao.SP_GET_VEHICULOS_04(new ParametrosVehiculosPaisanoEntidad { IdMarca = "PA", IdModelo = "02" }), "CveEvtato"));
             Assert.Equal(new[] { 92003 }, Catalogo.Columna(dao.SP_GET_VEHICULOS_05(new ParametrosVehiculosPaisanoEntidad
             {
