@@ -157,13 +157,12 @@ namespace Torrinia.DAO
             query.Append("CodFunc = @CodFunc, ");
             query.Append("Email = @Email ");
 
-            // Example: CodEmpr 3 gives "WHERE CodEmpr = @CodEmpr AND CodCli = @CodCli"; CodEmpr 0
+            // Example: CodEmpr 3 gives "WHERE CodCli = @CodCli AND CodEmpr = @CodEmpr"; CodEmpr 0
             // gives "WHERE CodCli = @CodCli".
-            query.Append("WHERE ");
+            query.Append("WHERE CodCli = @CodCli ");
 
             if (configuracaoDTO.CodEmpr != 0)
-                query.Append("CodEmpr = @CodEmpr ");
-            query.Append(configuracaoDTO.CodEmpr != 0 ? "AND CodCli = @CodCli" : "CodCli = @CodCli");
+                query.Append("AND CodEmpr = @CodEmpr");
 
             try
             {
